@@ -3819,7 +3819,7 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOVX A, @R0
 
-                            int addr_E2 = IntRead(P2) * 0x100 + RRead(0);
+                            int addr_E2 = IntRead(RegNum . P2) * 0x100 + RRead(0);
 
                             IntWrite(RegNum . ACC, ExtRead(addr_E2));
 
@@ -3834,7 +3834,7 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOVX A, @R1
 
-                            int addr_E3 = IntRead(P2) * 0x100 + RRead(1);
+                            int addr_E3 = IntRead(RegNum . P2) * 0x100 + RRead(1);
 
                             IntWrite(RegNum . ACC, ExtRead(addr_E3));
 
@@ -4021,7 +4021,7 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOVX @R0, A
 
-                            int addr_F2 = IntRead(P2) * 0x100 + RRead(0);
+                            int addr_F2 = IntRead(RegNum . P2) * 0x100 + RRead(0);
 
                             ExtWrite(addr_F2, IntRead(RegNum . ACC));
 
@@ -4036,7 +4036,7 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOVX @R1, A
 
-                            int addr_F3 = IntRead(P2) * 0x100 + RRead(1);
+                            int addr_F3 = IntRead(RegNum . P2) * 0x100 + RRead(1);
 
                             ExtWrite(addr_F3, IntRead(RegNum . ACC));
 

@@ -152,9 +152,9 @@ namespace DSM_51
                     }));
                 // Test Progs
                 if (UpdTest.Checked)
-                    PanelTest.Invoke(new MethodInvoker(delegate () { KeyComSim(); }));
+                    PanelTest.Invoke(new MethodInvoker(delegate () { UpdateTestOutputs(); }));
                 if (UpdTest2.Checked)
-                    PanelTest.Invoke(new MethodInvoker(delegate () { IRQT2Test(); }));
+                    PanelTest.Invoke(new MethodInvoker(delegate () { UpdateTestOutputsFromCycles(); }));
                 // LED Display
                 if (UpdLED.Checked)
                     PanelLED.Invoke(new MethodInvoker(delegate ()
@@ -536,7 +536,7 @@ namespace DSM_51
                     // The digital option also gates both serial indicators below.
                     PanelDigital.Invoke(new MethodInvoker(delegate()
                     {
-                        Keys76Disp();
+                        UpdateIsoOutputs();
                     }));
                     // Ports Serial ---------------------
 
@@ -547,8 +547,7 @@ namespace DSM_51
 
                     PanelRS2.Invoke(new MethodInvoker(delegate()
                     {
-                        ComReadRS2P();
-                        ComWriteRS2P();
+                        UpdateRs2Output();
                     }));
                 }
                 // This is reached only on normal completion. An exception leaves the reset to

@@ -5,136 +5,6 @@ namespace DSM_51
 {
     public partial class DSM51Form : Form
     {
-        public TextBox MemOffset;
-        private System.Windows.Forms.CheckBox UpdTest;
-        private System.Windows.Forms.CheckBox UpdLED;
-        private System.Windows.Forms.CheckBox UpdLCD;
-        private System.Windows.Forms.PictureBox LEDS0;
-        private System.Windows.Forms.PictureBox LEDS1;
-        private System.Windows.Forms.PictureBox LEDS2;
-        private System.Windows.Forms.PictureBox LEDS3;
-        private System.Windows.Forms.PictureBox LEDS4;
-        private System.Windows.Forms.PictureBox LEDS5;
-        private System.Windows.Forms.PictureBox LEDF0;
-        private System.Windows.Forms.PictureBox LEDF1;
-        private System.Windows.Forms.PictureBox LEDF2;
-        private System.Windows.Forms.PictureBox LEDF3;
-        private System.Windows.Forms.PictureBox LEDF4;
-        private System.Windows.Forms.PictureBox LEDF5;
-        private System.Windows.Forms.PictureBox LCD00;
-        private System.Windows.Forms.PictureBox LCD01;
-        private System.Windows.Forms.PictureBox LCD02;
-        private System.Windows.Forms.PictureBox LCD03;
-        private System.Windows.Forms.PictureBox LCD04;
-        private System.Windows.Forms.PictureBox LCD05;
-        private System.Windows.Forms.PictureBox LCD06;
-        private System.Windows.Forms.PictureBox LCD07;
-        private System.Windows.Forms.PictureBox LCD08;
-        private System.Windows.Forms.PictureBox LCD09;
-        private System.Windows.Forms.PictureBox LCD0C;
-        private System.Windows.Forms.PictureBox LCD0D;
-        private System.Windows.Forms.PictureBox LCD0A;
-        private System.Windows.Forms.PictureBox LCD0E;
-        private System.Windows.Forms.PictureBox LCD0B;
-        private System.Windows.Forms.PictureBox LCD0F;
-        private System.Windows.Forms.PictureBox LCD10;
-        private System.Windows.Forms.PictureBox LCD11;
-        private System.Windows.Forms.PictureBox LCD18;
-        private System.Windows.Forms.PictureBox LCD14;
-        private System.Windows.Forms.PictureBox LCD19;
-        private System.Windows.Forms.PictureBox LCD15;
-        private System.Windows.Forms.PictureBox LCD1C;
-        private System.Windows.Forms.PictureBox LCD12;
-        private System.Windows.Forms.PictureBox LCD1D;
-        private System.Windows.Forms.PictureBox LCD1A;
-        private System.Windows.Forms.PictureBox LCD16;
-        private System.Windows.Forms.PictureBox LCD1E;
-        private System.Windows.Forms.PictureBox LCD13;
-        private System.Windows.Forms.PictureBox LCD1B;
-        private System.Windows.Forms.PictureBox LCD17;
-        private System.Windows.Forms.PictureBox LCD1F;
-        private System.Windows.Forms.CheckBox UpdMem;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C0;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C3;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C4;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C5;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C6;
-        private System.Windows.Forms.DataGridViewTextBoxColumn C7;
-        private System.Windows.Forms.CheckBox UpdRegs;
-        private System.Windows.Forms.CheckBox UpdPortsAnalog;
-        private System.Windows.Forms.CheckBox UpdPortsDigital;
-        private System.Windows.Forms.CheckBox UpdPortsParallel;
-        private System.Windows.Forms.CheckBox UpdWatchdog;
-        private System.Windows.Forms.TrackBar AnalogO;
-        private System.Windows.Forms.GroupBox PanelLCD;
-        private System.Windows.Forms.GroupBox PanelTest;
-        private System.Windows.Forms.GroupBox PanelLED;
-        private System.Windows.Forms.GroupBox PanelRegs;
-        private System.Windows.Forms.GroupBox PanelMem;
-        private System.Windows.Forms.GroupBox PanelWatchdog;
-        private System.Windows.Forms.GroupBox PanelAnalog;
-        private System.Windows.Forms.ProgressBar WatchdogTimer;
-        private System.Windows.Forms.CheckBox PortA7;
-        private System.Windows.Forms.CheckBox PortA6;
-        private System.Windows.Forms.CheckBox PortA5;
-        private System.Windows.Forms.CheckBox PortA4;
-        private System.Windows.Forms.CheckBox PortA3;
-        private System.Windows.Forms.CheckBox PortA2;
-        private System.Windows.Forms.CheckBox PortA1;
-        private System.Windows.Forms.CheckBox PortA0;
-        private System.Windows.Forms.CheckBox PortB7;
-        private System.Windows.Forms.CheckBox PortB6;
-        private System.Windows.Forms.CheckBox PortB5;
-        private System.Windows.Forms.CheckBox PortB4;
-        private System.Windows.Forms.CheckBox PortB3;
-        private System.Windows.Forms.CheckBox PortB2;
-        private System.Windows.Forms.CheckBox PortB1;
-        private System.Windows.Forms.CheckBox PortB0;
-        private System.Windows.Forms.CheckBox PortC7;
-        private System.Windows.Forms.CheckBox PortC6;
-        private System.Windows.Forms.CheckBox PortC5;
-        private System.Windows.Forms.CheckBox PortC4;
-        private System.Windows.Forms.CheckBox PortC3;
-        private System.Windows.Forms.CheckBox PortC2;
-        private System.Windows.Forms.CheckBox PortC1;
-        private System.Windows.Forms.CheckBox PortC0;
-        private System.Windows.Forms.CheckBox RS1O;
-        private System.Windows.Forms.GroupBox PanelParallel;
-        private System.Windows.Forms.GroupBox PanelDigital;
-        private System.Windows.Forms.GroupBox PanelRS1;
-        private System.Windows.Forms.GroupBox PanelRS2;
-        private System.Windows.Forms.CheckBox UpdTest2;
-        private long TestCyclesD;
-        private long TestCyclesB;
-        private long TestCyclesTotal;
-        private Bitmap LEDS0Bitmap;
-        private Bitmap LEDS1Bitmap;
-        private Bitmap LEDS2Bitmap;
-        private Graphics GrLCD;
-        private int LCDOffset;
-        private bool LCDDispOn;
-        private bool LCDCursor;
-        private bool LCDBlink;
-        private int LCDAddr;
-        private int DAval;
-        private int Watchdogtime;
-        private int ParA;
-        private int ParB;
-        private int ParC;
-        private bool ParAisInput;
-        private bool ParBisInput;
-        private bool ParCHisInput;
-        private bool ParCLisInput;
-        private bool DispIdle;
-        private Bitmap[] LEDDisp;
-        private Bitmap[,] LCDDisp;
-        private Bitmap[] LCDDispOut;
-        private int[,] LEDOut;
-        private Point Pt0;
-        private int[] LCDTextMem;
-        private bool ComOBit;
         /// <summary>
         /// Runs off the UI thread and marshals each enabled panel's redraw through Control.Invoke,
         /// which blocks until the UI thread finishes that delegate. The panels are therefore
@@ -175,13 +45,13 @@ namespace DSM_51
                 if (UpdTest.Checked)
                 {
                     // UpdTest and UpdTest2 both invoke on PanelTest, so with both boxes checked
-                    // the panel is updated twice in one pass, first by UpdateTestDisplay and then
-                    // by UpdateTest2Display.
-                    this.PanelTest.Invoke(new MethodInvoker(UpdateTestDisplay));
+                    // the panel is updated twice in one pass, first by RefreshTestOutputs and then
+                    // by RefreshTestOutputsFromCycles.
+                    this.PanelTest.Invoke(new MethodInvoker(RefreshTestOutputs));
                 }
                 if (UpdTest2.Checked)
                 {
-                    this.PanelTest.Invoke(new MethodInvoker(UpdateTest2Display));
+                    this.PanelTest.Invoke(new MethodInvoker(RefreshTestOutputsFromCycles));
                 }
                 if (UpdLED.Checked)
                 {
@@ -516,13 +386,13 @@ namespace DSM_51
                 {
                     // The digital ports panel and both serial line panels refresh only under the
                     // UpdPortsDigital option.
-                    this.PanelDigital.Invoke(new MethodInvoker(UpdateDigitalDisplay));
+                    this.PanelDigital.Invoke(new MethodInvoker(RefreshIsoOutputs));
                     this.PanelRS1.Invoke((MethodInvoker)delegate
                     {
                         RS1O.Checked = ComOBit;
                         PanelRS1.Refresh();
                     });
-                    this.PanelRS2.Invoke(new MethodInvoker(UpdateRS2Display));
+                    this.PanelRS2.Invoke(new MethodInvoker(RefreshRs2Output));
                 }
                 DispIdle = true;
             }

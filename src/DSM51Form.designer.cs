@@ -120,7 +120,6 @@ namespace DSM_51
             openAndClose();
         }
 
-        public delegate void DNoweDaneWBuforze(int liczba);
         #endregion
 
         #region OutputControl
