@@ -476,29 +476,29 @@ namespace DSM_51
             // 
             // Mem1
             // 
-            this.Mem1.AutoSize = true;
-            this.Mem1.Location = new System.Drawing.Point(60, 346);
+            this.Mem1.Location = new System.Drawing.Point(60, 344);
             this.Mem1.Name = "Mem1";
+            this.Mem1.Size = new System.Drawing.Size(80, 22);
             this.Mem1.TabIndex = 8;
             this.Mem1.Text = "Internal";
             this.Mem1.UseVisualStyleBackColor = true;
             // 
             // Mem2
             // 
-            this.Mem2.AutoSize = true;
-            this.Mem2.Location = new System.Drawing.Point(150, 346);
+            this.Mem2.Location = new System.Drawing.Point(145, 344);
             this.Mem2.Name = "Mem2";
+            this.Mem2.Size = new System.Drawing.Size(60, 22);
             this.Mem2.TabIndex = 9;
             this.Mem2.Text = "ROM";
             this.Mem2.UseVisualStyleBackColor = true;
             // 
             // Mem3
             // 
-            this.Mem3.AutoSize = true;
             this.Mem3.Checked = true;
             this.Mem3.TabStop = true;
-            this.Mem3.Location = new System.Drawing.Point(220, 346);
+            this.Mem3.Location = new System.Drawing.Point(210, 344);
             this.Mem3.Name = "Mem3";
+            this.Mem3.Size = new System.Drawing.Size(60, 22);
             this.Mem3.TabIndex = 10;
             this.Mem3.Text = "RAM";
             this.Mem3.UseVisualStyleBackColor = true;
