@@ -93,7 +93,7 @@ namespace DSM_51
             if (d1) even = !even;
             if (d0) even = !even;
 
-            this.RegBits[(int)Registers.P] = even;
+            this.RegBits[(int)Registers.P] = !even;
 
             // Port and peripheral state is refreshed before the interrupt flags are gathered, so
             // pin-driven flags reflect this instruction's writes.

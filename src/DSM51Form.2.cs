@@ -992,16 +992,16 @@ public partial class DSM51Form : Form
             Cf = 1;
         }
         int Dest = IntRead(224);
-        // The borrow is folded into the subtrahend, so every flag below compares against Arg + Cf.
+        // The result subtracts Arg + Cf; the flags compare the low bits of Arg, plus the borrow.
         int DestResult = Dest - (Arg + Cf);//Wynik tymczasowy
         
         //Zliczanie przeniesienia pomocniczego
         int Dest0 = Dest % 16;
-        int Arg0 = (Arg + Cf) % 16;
+        int Arg0 = Arg % 16 + Cf;
 
         //Zliczanie przeniesienia
         int Dest1 = Dest % 128;
-        int Arg1 = (Arg + Cf) % 128;
+        int Arg1 = Arg % 128 + Cf;
 
         //Zliczanie przeniesienia
         if (DestResult < 0)

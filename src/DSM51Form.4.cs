@@ -745,6 +745,7 @@ namespace DSM_51
       if (ToPos<0){
         ToPos=0;
       }
+      MemOffset.Text=IntToHex16(ToPos);
       MemDisp(ToPos);
     }
     
@@ -865,12 +866,14 @@ namespace DSM_51
     private void PrgStop_Click(object sender, System.EventArgs e)
     {
       GetParams();
+      DoEventsWork=0;
       Working=false;
       // There may be no thread at all, for example in single-thread mode, so errors here are
-      // ignored.
+      // ignored. The worker ends its batch after the current instruction; its last steps are
+      // invoked on this thread, so messages are pumped while it finishes.
       try{
-        if (thread.IsAlive){
-          thread.Abort();
+        while (thread.IsAlive){
+          Application.DoEvents();
         }
       }catch{
       }

@@ -745,7 +745,7 @@ namespace DSM_51
 		{
 			// Restarting the stopwatch right after reading it makes T the time since the previous
 			// tick.
-			T = DispTimer.Elapsed.Milliseconds;
+			T = DispTimer.ElapsedMilliseconds;
 			DispTimer.Stop();
 			DispTimer.Reset();
 			DispTimer.Start();

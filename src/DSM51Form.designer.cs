@@ -3052,7 +3052,7 @@ namespace DSM_51
         {
             try
             {
-                int ledLevel = (int)Math.Round(TestCyclesD / (double)TestCyclesTotal);
+                int ledLevel = checked((int)Math.Round(TestCyclesD / (double)TestCyclesTotal));
                 int buzzLevel = (int)Math.Round(TestCyclesB / (double)TestCyclesTotal);
                 switch (ledLevel)
                 {
@@ -3147,7 +3147,7 @@ namespace DSM_51
         {
             try
             {
-                int ledLevel = (int)Math.Round(TestCyclesD / (double)TestCyclesTotal);
+                int ledLevel = checked((int)Math.Round(TestCyclesD / (double)TestCyclesTotal));
                 int buzzLevel = (int)Math.Round(TestCyclesB / (double)TestCyclesTotal);
                 switch (ledLevel)
                 {
