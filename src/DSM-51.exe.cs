@@ -152,13 +152,18 @@ namespace DSM_51
                             if (this.LCDOffset == -1) this.LCDOffset = 39;
                         }
                     }
-                    // The LCD addresses run 0..39 for the first line and 64..103 for the second,
-                    // and the gaps are skipped. Stepping up from 39 gives 64 and from 103 gives 0.
-                    // Stepping down from 64 gives 39 and from 0 gives 103.
-                    if (LCDAddr == 40) LCDAddr = 64;
-                    if (LCDAddr == 104) LCDAddr = 0;
-                    if (LCDAddr == -1) LCDAddr = 103;
-                    if (LCDAddr == 63) LCDAddr = 39;
+                    // The LCD text addresses run 0..39 for the first line and 64..103 for the
+                    // second, and the gaps are skipped. Stepping up from 39 gives 64 and from 103
+                    // gives 0. Stepping down from 64 gives 39 and from 0 gives 103. In CGRAM mode
+                    // the address runs 64..127 and wraps within it.
+                    if (this.LCDIsDataMode)
+                    {
+                        if (LCDAddr == 40) LCDAddr = 64;
+                        if (LCDAddr == 104) LCDAddr = 0;
+                        if (LCDAddr == -1) LCDAddr = 103;
+                        if (LCDAddr == 63) LCDAddr = 39;
+                    }
+                    else LCDAddr = 0x40 + (LCDAddr & 0x3F);
                 }
                 this.LCDWorking -= 1;
             }
@@ -235,12 +240,13 @@ namespace DSM_51
             if (this.IsTransmitting == true)
             {
                 DoAnotherForm = false;
-                // Reading drugiDSM.Tag throws when no second emulator window is linked. Success
-                // means bytes go straight to the other window instead of the wire bits.
+                // Reading drugiDSM.Tag throws when no second emulator window is linked, and a
+                // closed one is disposed. Otherwise bytes go straight to the other window instead
+                // of the wire bits.
                 try
                 {
                     this.drugiDSM.Tag = this.drugiDSM.Tag;
-                    DoAnotherForm = true;
+                    DoAnotherForm = !this.drugiDSM.IsDisposed;
                 }
                 catch {};
 
@@ -340,7 +346,7 @@ namespace DSM_51
                 try
                 {
                     this.drugiDSM.Tag = this.drugiDSM.Tag;
-                    DoAnotherForm2 = true;
+                    DoAnotherForm2 = !this.drugiDSM.IsDisposed;
 
                 }
                 catch { };
@@ -559,10 +565,10 @@ namespace DSM_51
                                 if (mode0 != 3)
                                 {
                                     this.RegBits[(int)Registers.TF1] = true;
-                                    // Each timer-1 overflow is one serial clock tick, so baud
-                                    // timing follows the timer-1 reload value.
-                                    this.ComControl();
                                 }
+                                // Each timer-1 overflow is one serial clock tick, so baud
+                                // timing follows the timer-1 reload value.
+                                this.ComControl();
                             }
                         }
                         else
@@ -581,8 +587,8 @@ namespace DSM_51
                                 if (mode0 != 3)
                                 {
                                     this.RegBits[(int)Registers.TF1] = true;
-                                    this.ComControl();
                                 }
+                                this.ComControl();
                             }
                         }
                         else
@@ -597,8 +603,8 @@ namespace DSM_51
                             if (mode0 != 3)
                             {
                                 this.RegBits[(int)Registers.TF1] = true;
-                                this.ComControl();
                             }
+                            this.ComControl();
                         }
                         else
                         {

@@ -280,9 +280,9 @@ public partial class DSM51Form : Form
             
             if(BuffCom3)
             {
-                // The pin is written only on a change of level, while both isolated-input working
-                // flags track the line every call.
-                if(Iso1IWork != BuffComI)
+                // The pin is written only when it differs from the line (a reset may have changed
+                // it), while both isolated-input working flags track the line every call.
+                if(P3[4] != BuffComI)
                 {
                     PWrite(3, 4, BuffComI);
                 }

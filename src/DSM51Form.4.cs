@@ -286,7 +286,11 @@ namespace DSM_51
             }
             // The text address is kept in two windows, 0x00-0x27 and 0x40-0x67, so stepping past
             // the end of one window moves into the other. For example, 0x27+1 becomes 0x40 and
-            // 0x40-1 becomes 0x27.
+            // 0x40-1 becomes 0x27. The CGRAM address wraps within 0x40-0x7F.
+            if (!LCDIsDataMode){
+              LCDAddr=0x40+(LCDAddr&0x3F);
+              return;
+            }
             if (LCDAddr==40){
               LCDAddr=0x40;
             }
@@ -323,6 +327,7 @@ namespace DSM_51
             LCDWorking=1400;
             LCDOffset=0;
             LCDAddr=0;
+            LCDIsDataMode=true;
             return;
           }
           
@@ -346,13 +351,7 @@ namespace DSM_51
             CharWasWritten=true;
             return;
           }else{
-            // Addresses below 0x40 only happen in CGRAM mode through the cursor-move wrapping
-            // above, so adding 0xC0 maps them to the top of the table.
-            if (LCDAddr>0x3F){
-              LCDUserCharMem[LCDAddr-0x40]=LCDWriteData;
-            }else{
-              LCDUserCharMem[LCDAddr+0xC0]=LCDWriteData;
-            }
+            LCDUserCharMem[LCDAddr-0x40]=LCDWriteData;
             
             CharWasWritten=true;
             

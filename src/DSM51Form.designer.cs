@@ -406,7 +406,7 @@ namespace DSM_51
                 this.CE,
                 this.CF});
             this.MemViewer.RowHeadersVisible = false;
-            this.MemViewer.RowTemplate.Height = 16;
+            this.MemViewer.RowTemplate.Height = 20;
             this.MemViewer.Location = new System.Drawing.Point(5, 18);
             this.MemViewer.Name = "MemViewer";
             this.MemViewer.Size = new System.Drawing.Size(435, 292);
@@ -1947,6 +1947,7 @@ namespace DSM_51
             // RS1I
             // 
             this.RS1I.AutoSize = true;
+            this.RS1I.Checked = true;
             this.RS1I.Location = new System.Drawing.Point(10, 20);
             this.RS1I.Name = "RS1I";
             this.RS1I.TabIndex = 0;
@@ -1976,6 +1977,7 @@ namespace DSM_51
             // RS2I
             // 
             this.RS2I.AutoSize = true;
+            this.RS2I.Checked = true;
             this.RS2I.Location = new System.Drawing.Point(10, 20);
             this.RS2I.Name = "RS2I";
             this.RS2I.TabIndex = 0;

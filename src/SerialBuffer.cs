@@ -167,8 +167,8 @@ namespace DSM_51
 
         /// <summary>
         /// Turns the frame in BitsO into a byte and adds it to Term as two hex digits and the
-        /// character, for example "42  B". Control characters are shown as '.'. A frame shorter
-        /// than start and 8 data bits is ignored.
+        /// character, for example "42  B". Control characters (00h-1Fh, 7Fh-9Fh) are shown as '.'. A
+        /// frame shorter than start and 8 data bits is ignored.
         /// </summary>
         public void BuffWriteOut()
         {
@@ -180,7 +180,7 @@ namespace DSM_51
                 Data = (Data << 1) | (BitsO[i] ? 1 : 0);
             }
             char Ch = '.';
-            if (Data >= 32 && Data != 127)
+            if (Data >= 32 && (Data < 127 || Data > 159))
                 Ch = (char)Data;
             TermPending += FormMain.IntToHex8(Data) + "  " + Ch + "\r\n";
         }
@@ -197,7 +197,8 @@ namespace DSM_51
         /// Frames each byte typed in BuffData, as hex separated by spaces (for example "41 0D"),
         /// into BitsI: start 0, 8 bits with the lowest first, parity if BuffParityMode is set,
         /// stop 1. Nothing is sent if a byte is not valid. Send stays disabled until SendEnd, so
-        /// BitsI is not changed while the board is taking bits from it.
+        /// BitsI is not changed while the board is taking bits from it. Nothing is sent while no
+        /// line is chosen.
         /// </summary>
         public void SendBytes()
         {
@@ -212,7 +213,7 @@ namespace DSM_51
                 }
                 Bytes.Add(Data);
             }
-            if (Bytes.Count == 0)
+            if (Bytes.Count == 0 || BuffLine.SelectedIndex == 0)
                 return;
             foreach (int Data in Bytes)
             {

@@ -218,5 +218,21 @@ namespace DSM51.Tests
                 Assert.Equal("01000010", board.Reg("SCON"));
             }
         }
+
+        [Fact]
+        public void Timer1ClocksTheSerialPortWithoutTf1WhileTimer0IsInMode3()
+        {
+            // As above with TMOD = 23h: timer 0 in mode 3, timer 1 auto-reload every cycle.
+            using (var board = Open(0x75, 0x98, 0x40, 0x75, 0x89, 0x23, 0x75, 0x8D, 0xFF, 0x75, 0x8B, 0xFF,
+                                    0xD2, 0x8E, 0x75, 0x99, 0xA5, 0x30, 0x99, 0xFD, 0x80, 0xFE))
+            {
+                // TF1 is left to TH0, which TR1 runs and which has not overflowed yet.
+                board.Step(106);
+                Assert.Equal("01000000", board.Reg("TCON"));
+                board.Step(100);
+                Assert.Equal("0014", board.Reg("PC"));
+                Assert.Equal("01000010", board.Reg("SCON"));
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -81,6 +82,41 @@ namespace DSM51.Tests
                 Assert.Equal(Color.FromArgb(128, 128, 128).ToArgb(), cell.GetPixel(0, 0).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), cell.GetPixel(4, 2).ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), cell.GetPixel(0, 15).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void AllEightUserCharactersAreDefinedAndShownAfterReturnHome()
+        {
+            // 0000: MOV R0,#80h; MOV A,#0Ch; ACALL out (display on); MOV A,#40h; ACALL out; INC R0
+            // 000B: MOV R2,#0; def: MOV A,R2; ACALL out; INC R2; CJNE R2,#64,def   (rows 00h-3Fh)
+            // 0014: DEC R0; MOV A,#02h; ACALL out (return home); INC R0
+            // 001A: MOV R2,#0; txt: MOV A,R2; ACALL out; INC R2; CJNE R2,#8,txt; 0023: SJMP $
+            // 0025 wait: MOV DPTR,#0FF82h; w: MOVX A,@DPTR; JB ACC.7,w; RET
+            // 002D out: MOV B,A; ACALL wait; MOV DPL,R0; MOV A,B; MOVX @DPTR,A; RET
+            using (var board = new Board(0x78, 0x80, 0x74, 0x0C, 0x11, 0x2D, 0x74, 0x40, 0x11, 0x2D, 0x08,
+                                         0x7A, 0x00, 0xEA, 0x11, 0x2D, 0x0A, 0xBA, 0x40, 0xF9,
+                                         0x18, 0x74, 0x02, 0x11, 0x2D, 0x08,
+                                         0x7A, 0x00, 0xEA, 0x11, 0x2D, 0x0A, 0xBA, 0x08, 0xF9, 0x80, 0xFE,
+                                         0x90, 0xFF, 0x82, 0xE0, 0x20, 0xE7, 0xFC, 0x22,
+                                         0xF5, 0xF0, 0x11, 0x25, 0x88, 0x82, 0xE5, 0xF0, 0xF0, 0x22))
+            {
+                board.Click("PrgStart");
+                WindowTests.Pump(() => board.Get<int>("PC") == 0x23, 3000);
+                board.Click("PrgStop");
+                Assert.Equal(0x23, board.Get<int>("PC"));
+                Assert.Equal(Enumerable.Range(0, 64), board.Get<int[]>("LCDUserCharMem").Take(64));
+                Assert.Equal(Enumerable.Range(0, 8), board.Get<int[]>("LCDTextMem").Take(8));
+                // Cell 0 shows user character 0, whose rows are 00h-07h.
+                var cell = (Bitmap)board.Get<PictureBox>("LCD00").Image;
+                for (int y = 0; y < 16; y++)
+                {
+                    for (int x = 0; x < 10; x++)
+                    {
+                        bool lit = ((y / 2 >> (4 - x / 2)) & 1) == 1;
+                        Assert.Equal((lit ? Color.Black : Color.White).ToArgb(), cell.GetPixel(x, y).ToArgb());
+                    }
+                }
             }
         }
 
@@ -253,7 +289,9 @@ namespace DSM51.Tests
             using (var board = new Board(code))
             {
                 board.Get<CheckBox>("IsoI1").Checked = true;
-                board.Get<CheckBox>("RS2I").Checked = true;
+                // After power on both line inputs are ticked and their lines high.
+                Assert.True(board.Get<CheckBox>("RS1I").Checked && board.Get<CheckBox>("RS2I").Checked);
+                Assert.True(board.Get<bool[]>("P3")[2] && board.Get<bool>("ComIBit"));
                 board.Get<CheckBox>("RS2I").Checked = false;
                 // IsoI2 low latches line 1, which pulls INT1 low; the handler's clear does not hold
                 // while the input stays low, so the interrupt keeps coming back.
@@ -279,7 +317,6 @@ namespace DSM51.Tests
                                          0x75, 0x98, 0x50, 0x30, 0x98, 0xFD, 0xE4, 0xF5, 0x99, 0x80, 0xFE))
             {
                 var input = board.Get<CheckBox>("RS1I");
-                input.Checked = true;
                 board.Step(5);
                 // Start bit, 0xA5 low bit first, stop bit: each held 32 cycles (16 JNB).
                 int frame = (0xA5 << 1) | 0x200;

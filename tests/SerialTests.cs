@@ -81,6 +81,33 @@ namespace DSM51.Tests
                 board.Step(2000);
                 Assert.Equal("42  B\r\n", Term(window));
                 Assert.True(((Button)Field(window, "BuffSend")).Enabled);
+                // 85h is a control character, shown as '.'.
+                Send(window, "84");
+                board.Step(2000);
+                Assert.Equal("42  B\r\n85  .\r\n", Term(window));
+
+                // With no line chosen nothing is queued and Send stays enabled.
+                ((ComboBox)Field(window, "BuffLine")).SelectedIndex = 0;
+                Send(window, "41");
+                Assert.Empty(window.BitsI);
+                Assert.True(((Button)Field(window, "BuffSend")).Enabled);
+            }
+        }
+
+        [Fact]
+        public void IsolatedLineIdlesHighAgainAfterReset()
+        {
+            // loop: MOV C,P3.4; MOV P1.2,C; SJMP loop   (the isolated input wired to its output)
+            using (var board = new Board(0xA2, 0xB4, 0x92, 0x92, 0x80, 0xFA))
+            {
+                var window = Open(board, 3, 3, 0);
+                board.Step(100);
+                board.Click("PrgReset");
+                board.Step(2000);
+                Assert.Equal("", Term(window));
+                Send(window, "41");
+                board.Step(2000);
+                Assert.Equal("41  A\r\n", Term(window));
             }
         }
 
@@ -132,6 +159,27 @@ namespace DSM51.Tests
                 board.Form.Close();
                 Application.DoEvents();
                 Assert.True(second.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void ClosedSecondBoardLeavesTheSerialPortToTheWindow()
+        {
+            using (var board = new Board(Echo(0x00, 0x50)))
+            {
+                var window = Open(board, 1, 3, 0);
+                ((Button)Field(window, "BuffSecond")).PerformClick();
+                Application.DoEvents();
+                var second = board.Form.drugiDSM;
+                second.Close();
+                Application.DoEvents();
+                Assert.True(second.IsDisposed);
+                board.Step(6);
+                Send(window, "41");
+                board.Step(2000);
+                Send(window, "42");
+                board.Step(2000);
+                Assert.Equal("42  B\r\n43  C\r\n", Term(window));
             }
         }
 
