@@ -167,8 +167,8 @@ namespace DSM_51
 
         /// <summary>
         /// Turns the frame in BitsO into a byte and adds it to Term as two hex digits and the
-        /// character, for example "42  B". Control characters (00h-1Fh, 7Fh-9Fh) are shown as '.'. A
-        /// frame shorter than start and 8 data bits is ignored.
+        /// character, for example "42  B". Control characters (00h-1Fh, 7Fh-9Fh) are shown as
+        /// '.'. A frame shorter than start and 8 data bits is ignored.
         /// </summary>
         public void BuffWriteOut()
         {
