@@ -1009,9 +1009,9 @@ namespace DSM_51
         /// </summary>
         private void LoadROM()
         {
+            System.IO.FileStream FSROM = null;
             try
             {
-                System.IO.FileStream FSROM;
                 try
                 {
                     FSROM = new System.IO.FileStream("DSM-51.ROM", System.IO.FileMode.Open, System.IO.FileAccess.Read);
@@ -1029,8 +1029,8 @@ namespace DSM_51
                 }
                 System.IO.BinaryReader FileRead = new System.IO.BinaryReader(FSROM);
                 
-                // Exactly 32768 bytes are read. A shorter file throws at ReadByte, the ROM is then
-                // zero-filled, and the message is shown.
+                // Exactly 32768 bytes are read. A shorter file throws at ReadByte, the file is
+                // closed, the ROM is then zero-filled, and the message is shown.
                 for (int Ptr = 0; Ptr < 32768; Ptr++)
                 {
                     this.RomMem[Ptr] = FileRead.ReadByte();
@@ -1040,6 +1040,7 @@ namespace DSM_51
             }
             catch
             {
+                if (FSROM != null) FSROM.Close();
                 for (int Ptr = 0; Ptr < 32768; Ptr++)
                 {
                     this.RomMem[Ptr] = 0;

@@ -513,8 +513,9 @@ namespace DSM_51
         RamMem[i]=0;
       }
       
+      System.IO.FileStream fs=null;
       try{
-    		System.IO.FileStream fs=new System.IO.FileStream(HexFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+    		fs=new System.IO.FileStream(HexFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
     		System.IO.StreamReader sr=new System.IO.StreamReader(fs);
     		
       	  //Odczyt pliku
@@ -547,6 +548,7 @@ namespace DSM_51
   	      PrgRam=true;
   	      LPrgModeWrk.Text="RAM/ROM";
         }catch{
+          if (fs!=null) fs.Close();
           PrgRam=false;
           LPrgModeWrk.Text="ROM/ROM";
           if (MessageBox.Show("Wystąpił błąd przy wczytywaniu programu.\nJako pamięć programu od 0000h do 7FFFh ustawiono pamięć ROM.\n\nCzy chcesz wyczyscić pamięć RAM?", "Błąd przy wczytywaniu programu", MessageBoxButtons.YesNo)==DialogResult.Yes){
@@ -886,6 +888,14 @@ namespace DSM_51
     //zdarzenie dla przycisku "Step"
     private void PrgStep_Click(object sender, System.EventArgs e)
     {
+      // Both counters get the same value, and DebugCycles decides whether it counts cycles or
+      // instructions. A count that is not a whole number steps nothing and changes no state.
+      try{
+        CounterCycles=Convert.ToInt32(StepCommands.Text);
+        CounterCommands=Convert.ToInt32(StepCommands.Text);
+      }catch{
+        return;
+      }
       PrgStart.Enabled=false;
       PrgStep.Enabled=false;
       PrgStop.Enabled=true;
@@ -895,10 +905,6 @@ namespace DSM_51
       }
       GetParams();
       Working=true;
-      // Both counters get the same value, and DebugCycles decides whether it counts cycles or
-      // instructions.
-      CounterCycles=Convert.ToInt32(StepCommands.Text);
-      CounterCommands=Convert.ToInt32(StepCommands.Text);
       DebugMode=true;
       DebugCycles=StepCycles.Checked;
       EventArgs E2=new EventArgs();

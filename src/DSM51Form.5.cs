@@ -344,9 +344,9 @@ namespace DSM_51
                 LCDDisp[3, i] = new Bitmap(10, 16);
             }
 
+            FileStream InFileStream = null;
             try
             {
-                FileStream InFileStream;
                 // Looks for the ROM first in the current directory, then next to the executable
                 // with a backslash, then with a forward slash. If the last attempt throws, the
                 // outer catch runs, and the LCD is disabled.
@@ -677,13 +677,14 @@ namespace DSM_51
                         LCDDisp[3, i].SetPixel(9, 15, LcdBlack);
                     }
                 }
-                // Closes the reader and then the stream. A failure before this point leaves the
-                // file open, because the catch does not close it.
+                // Closes the reader and then the stream. After a failure the catch closes the
+                // stream.
                 InFileReader.Close();
                 InFileStream.Close();
             }
             catch
             {
+                if (InFileStream != null) InFileStream.Close();
                 MessageBox.Show("Brak pliku HD44780.ROM lub plik ma rozmiar mniejszy niż 2048 bajtów.\r\n\r\nPraca emulatora jest możliwa, ale nie jest możliwe wyświetlanie znaków na wyświetlaczu LCD.", "Błąd");
                 UpdLCD.Checked = false;
                 UpdLCD.Enabled = false;
@@ -710,72 +711,104 @@ namespace DSM_51
             // every visible cell just below, so memory and screen agree from the start.
             for (int i = 0; i < 128; i++)
                 LCDTextMem[i] = 0x20;
-            // Draws glyph 32 (0x20), variant 0, into each of the 32 output cells at Pt0. GrLCD
-            // keeps only the last Graphics object. The earlier ones are replaced without Dispose.
+            // Draws glyph 32 (0x20), variant 0, into each of the 32 output cells at Pt0. Each
+            // cell's Graphics object is disposed once its glyph is drawn.
             GrLCD = Graphics.FromImage(LCDDispOut[0]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[1]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[2]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[3]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[4]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[5]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[6]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[7]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[8]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[9]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[10]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[11]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[12]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[13]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[14]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[15]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[16]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[17]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[18]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[19]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[20]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[21]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[22]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[23]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[24]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[25]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[26]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[27]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[28]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[29]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[30]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             GrLCD = Graphics.FromImage(LCDDispOut[31]);
             GrLCD.DrawImage(LCDDisp[0, 32], Pt0);
+            GrLCD.Dispose();
             // Binds each cell picture box to its own output bitmap. Redrawing an output bitmap
             // later changes what that box shows, as long as the box is refreshed.
             LCD00.Image = LCDDispOut[0];
@@ -855,9 +888,9 @@ namespace DSM_51
                 else
                 {
                     // The same correction for width. With NewDelta at 800 and a client width of
-                    // 783, tmp is 17 and the height grows by 17 over the saved NewSize.
+                    // 783, tmp is 17 and the new width is 817; the height stays at NewSize.
                     tmp = NewDelta - this.ClientSize.Width;
-                    this.ClientSize = new Size(NewDelta, NewSize + tmp);
+                    this.ClientSize = new Size(NewDelta + tmp, NewSize);
                     WinSizeInt = true;
                 }
             }

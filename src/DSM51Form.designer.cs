@@ -3004,6 +3004,7 @@ namespace DSM_51
         }
         private void openAndClose()
         {
+            this.SuspendLayout();
             if (open)
             {
                 this.button1.Text = "<";
@@ -3029,7 +3030,7 @@ namespace DSM_51
             }
             this.AutoScroll = false;
             this.AutoScroll = true;
-            this.SuspendLayout();
+            this.ResumeLayout();
         }
         private void button1_Click(object sender, EventArgs e)
         {

@@ -117,6 +117,14 @@ namespace DSM51.Tests
                         Assert.Equal((lit ? Color.Black : Color.White).ToArgb(), cell.GetPixel(x, y).ToArgb());
                     }
                 }
+                // Cursor left from CGRAM address 40h wraps to 7Fh, the last row of character 7.
+                foreach (int command in new[] { 0x40, 0x10 })
+                {
+                    board.Set("LCDWorking", 0);
+                    board.Set("LCDWriteCmd", command);
+                    board.Call("DoLCDCommand", true);
+                }
+                Assert.Equal(0x3F, board.Call("LCDReadData"));
             }
         }
 
