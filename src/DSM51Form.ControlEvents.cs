@@ -303,14 +303,14 @@ namespace DSM_51
 			SBUFFOUT[7] = false;
 
 			// Copying variables
-			TF1 = RegBits[16 * 8 + 15];
-			TR1 = RegBits[16 * 8 + 14];
-			TF0 = RegBits[16 * 8 + 13];
-			TR0 = RegBits[16 * 8 + 12];
-			IE1 = RegBits[16 * 8 + 11];
-			IT1 = RegBits[16 * 8 + 10];
-			IE0 = RegBits[16 * 8 + 9];
-			IT0 = RegBits[16 * 8 + 8];
+			TF1 = RegBits[(int)Registers.TF1];
+			TR1 = RegBits[(int)Registers.TR1];
+			TF0 = RegBits[(int)Registers.TF0];
+			TR0 = RegBits[(int)Registers.TR0];
+			IE1 = RegBits[(int)Registers.IE1];
+			IT1 = RegBits[(int)Registers.IT1];
+			IE0 = RegBits[(int)Registers.IE0];
+			IT0 = RegBits[(int)Registers.IT0];
 		
 			// Reset LCD memory and reader states
 			for (i = 0; i < 256; i++)
@@ -483,8 +483,8 @@ namespace DSM_51
 			// ACC, B, PSW, IE, IP, TCON and SCON are bit-addressable SFRs, so they go through
 			// BitRegWrite. TMOD and PCON are not, so they are assigned directly. PSW and the
 			// control registers are read as binary text, the rest as hex.
-			BitRegWrite(0xE0, HexToInt(RegA.Text));
-			BitRegWrite(0xF0, HexToInt(RegB.Text));
+			BitRegWrite(RegNum.ACC, HexToInt(RegA.Text));
+			BitRegWrite(RegNum.B, HexToInt(RegB.Text));
 			BitRegWrite(0xD0, BinToInt(RegPSW.Text));
 			BitRegWrite(0xA8, BinToInt(RegIE.Text));
 			BitRegWrite(0xB8, BinToInt(RegIP.Text));

@@ -80,9 +80,9 @@ namespace DSM_51
         private void DoAfterEveryCommand()
         {
             bool d7, d6, d5, d4, d3, d2, d1, d0;
-            // Accumulator parity. The SFR at 0xE0 is read and P is set so that the ones in A plus
+            // Accumulator parity. ACC is read and P is set so that the ones in A plus
             // P make an even total. For example A = 0x07 has three set bits, so even ends false.
-            this.IntToBin(this.BitRegRead(0xE0), out d0, out d1, out d2, out d3, out d4, out d5, out d6, out d7);
+            this.IntToBin(this.BitRegRead(RegNum.ACC), out d0, out d1, out d2, out d3, out d4, out d5, out d6, out d7);
             bool even = true;
             if (d7) even = !even;
             if (d6) even = !even;
@@ -399,8 +399,8 @@ namespace DSM_51
                             {
                                 this.IsReceiving = false;
                                 this.RegBits[(int)Registers.RI] = true;        //Wyzwolenie przerwania odbierania
-                                // reg153 is set on the linked window when this receive finishes.
-                                if(DoAnotherForm2) this.drugiDSM.reg153 = true;
+                                // regTI is set on the linked window when this receive finishes.
+                                if(DoAnotherForm2) this.drugiDSM.regTI = true;
                                 if (this.RegBits[(int)Registers.ES] == true && this.RegBits[(int)Registers.EA] == true) this.CommInvoked = true; //przerwanie
                                 this.ComReceiveCounter = 0;
                             }
@@ -416,7 +416,7 @@ namespace DSM_51
                             {
                                 this.IsReceiving = false;
                                 this.RegBits[(int)Registers.RI] = true;        //Wyzwolenie przerwania odbierania
-                                if (DoAnotherForm2) this.drugiDSM.reg153 = true;
+                                if (DoAnotherForm2) this.drugiDSM.regTI = true;
                                 if (this.RegBits[(int)Registers.ES] == true && this.RegBits[(int)Registers.EA] == true) this.CommInvoked = true; //przerwanie
                                 this.ComReceiveCounter = 0;
                             }

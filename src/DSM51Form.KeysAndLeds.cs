@@ -78,10 +78,10 @@ namespace DSM_51
                 if (LEDOut[6, 3] > 0) { LEDOut[6, 3] = LEDOut[6, 3] - Cycles; };
                 if (LEDOut[6, 4] > 0) { LEDOut[6, 4] = LEDOut[6, 4] - Cycles; };
                 if (LEDOut[6, 5] > 0) { LEDOut[6, 5] = LEDOut[6, 5] - Cycles; };
-                // Segments are refreshed only while RegBits[0x96] is false. The decay above runs
+                // Segments are refreshed only while P1.6 is false. The decay above runs
                 // whatever that bit holds, so with the bit set the display fades out once the
                 // counters run down.
-                if (RegBits[0x96] == false)
+                if (RegBits[(int)Registers.P1_6] == false)
                 {
                     // IntToBin returns bits most significant first, so sel0 and dat0 are the
                     // lowest bits. sel7 is never read, which means a select value with only bit 7
@@ -203,42 +203,42 @@ namespace DSM_51
             {
                 // Keys.Left, 37, drives S0. The order of S numbers does not follow the key codes:
                 // Up, 38, drives S2; Right, 39, drives S3; and Down, 40, drives S1.
-                case 37:
+                case (int)Keys.Left:
                     // The S buttons are active-high: true while held and false on release in
                     // KeyUp. The matrix keys below work the opposite way.
                     KeyS0 = true;
                     S0.BackColor = System.Drawing.Color.Green;
                     S0.Image = Properties.Resources.BTLG;
                     break;
-                case 38:
+                case (int)Keys.Up:
                     KeyS2 = true;
                     S2.BackColor = System.Drawing.Color.Green;
                     S2.Image = Properties.Resources.BTUG;
                     break;
-                case 39:
+                case (int)Keys.Right:
                     KeyS3 = true;
                     S3.BackColor = System.Drawing.Color.Green;
                     S3.Image = Properties.Resources.BTRG;
                     break;
-                case 40:
+                case (int)Keys.Down:
                     KeyS1 = true;
                     S1.BackColor = System.Drawing.Color.Green;
                     S1.Image = Properties.Resources.BTDG;
                     break;
                 // Keys.Enter, 13, drives S5, and Keys.Escape, 27, drives S4.
-                case 13:
+                case (int)Keys.Enter:
                     KeyS5 = true;
                     S5.BackColor = System.Drawing.Color.Green;
                     S5.Image = Properties.Resources.BTENTG;
                     break;
-                case 27:
+                case (int)Keys.Escape:
                     KeyS4 = true;
                     S4.BackColor = System.Drawing.Color.Green;
                     S4.Image = Properties.Resources.BTESCG;
                     break;
                 // Keys.D0 to D9 are 48 to 57, and Keys.A to F are 65 to 70. Matrix keys are
                 // active-low, so pressing clears the key's flag.
-                case 48:
+                case (int)Keys.D0:
                     KeyM0 = false;
                     // Keyb0 is rebuilt from all eight flags M7 down to M0, in the same
                     // most-significant-first order that IntToBin uses, so only the changed bit
@@ -249,77 +249,77 @@ namespace DSM_51
                     // click.
                     M0.BackColor = System.Drawing.Color.Green;
                     break;
-                case 49:
+                case (int)Keys.D1:
                     KeyM1 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M1.BackColor = System.Drawing.Color.Green;
                     break;
-                case 50:
+                case (int)Keys.D2:
                     KeyM2 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M2.BackColor = System.Drawing.Color.Green;
                     break;
-                case 51:
+                case (int)Keys.D3:
                     KeyM3 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M3.BackColor = System.Drawing.Color.Green;
                     break;
-                case 52:
+                case (int)Keys.D4:
                     KeyM4 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M4.BackColor = System.Drawing.Color.Green;
                     break;
-                case 53:
+                case (int)Keys.D5:
                     KeyM5 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M5.BackColor = System.Drawing.Color.Green;
                     break;
-                case 54:
+                case (int)Keys.D6:
                     KeyM6 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M6.BackColor = System.Drawing.Color.Green;
                     break;
-                case 55:
+                case (int)Keys.D7:
                     KeyM7 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M7.BackColor = System.Drawing.Color.Green;
                     break;
-                case 56:
+                case (int)Keys.D8:
                     KeyM8 = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M8.BackColor = System.Drawing.Color.Green;
                     break;
-                case 57:
+                case (int)Keys.D9:
                     KeyM9 = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M9.BackColor = System.Drawing.Color.Green;
                     break;
-                case 65:
+                case (int)Keys.A:
                     KeyMA = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MA.BackColor = System.Drawing.Color.Green;
                     break;
-                case 66:
+                case (int)Keys.B:
                     KeyMB = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MB.BackColor = System.Drawing.Color.Green;
                     break;
-                case 67:
+                case (int)Keys.C:
                     KeyMC = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MC.BackColor = System.Drawing.Color.Green;
                     break;
-                case 68:
+                case (int)Keys.D:
                     KeyMD = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MD.BackColor = System.Drawing.Color.Green;
                     break;
-                case 69:
+                case (int)Keys.E:
                     KeyME = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     ME.BackColor = System.Drawing.Color.Green;
                     break;
-                case 70:
+                case (int)Keys.F:
                     KeyMF = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MF.BackColor = System.Drawing.Color.Green;
@@ -327,52 +327,52 @@ namespace DSM_51
                 // Keys.NumPad0 to NumPad9, 96 to 105, mirror the top-row digits. This means both
                 // keys feed the same flag, and releasing either one releases the matrix key even
                 // if the other is still held.
-                case 96:
+                case (int)Keys.NumPad0:
                     KeyM0 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M0.BackColor = System.Drawing.Color.Green;
                     break;
-                case 97:
+                case (int)Keys.NumPad1:
                     KeyM1 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M1.BackColor = System.Drawing.Color.Green;
                     break;
-                case 98:
+                case (int)Keys.NumPad2:
                     KeyM2 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M2.BackColor = System.Drawing.Color.Green;
                     break;
-                case 99:
+                case (int)Keys.NumPad3:
                     KeyM3 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M3.BackColor = System.Drawing.Color.Green;
                     break;
-                case 100:
+                case (int)Keys.NumPad4:
                     KeyM4 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M4.BackColor = System.Drawing.Color.Green;
                     break;
-                case 101:
+                case (int)Keys.NumPad5:
                     KeyM5 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M5.BackColor = System.Drawing.Color.Green;
                     break;
-                case 102:
+                case (int)Keys.NumPad6:
                     KeyM6 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M6.BackColor = System.Drawing.Color.Green;
                     break;
-                case 103:
+                case (int)Keys.NumPad7:
                     KeyM7 = false;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M7.BackColor = System.Drawing.Color.Green;
                     break;
-                case 104:
+                case (int)Keys.NumPad8:
                     KeyM8 = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M8.BackColor = System.Drawing.Color.Green;
                     break;
-                case 105:
+                case (int)Keys.NumPad9:
                     KeyM9 = false;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M9.BackColor = System.Drawing.Color.Green;
@@ -390,165 +390,165 @@ namespace DSM_51
             {
                 // Each released S button gets its idle image back, paired with the green image
                 // that KeyDown set for the same button.
-                case 37:
+                case (int)Keys.Left:
                     KeyS0 = false;
                     S0.BackColor = System.Drawing.Color.White;
                     S0.Image = Properties.Resources.BTL;
                     break;
-                case 38:
+                case (int)Keys.Up:
                     KeyS2 = false;
                     S2.BackColor = System.Drawing.Color.White;
                     S2.Image = Properties.Resources.BTU;
                     break;
-                case 39:
+                case (int)Keys.Right:
                     KeyS3 = false;
                     S3.BackColor = System.Drawing.Color.White;
                     S3.Image = Properties.Resources.BTR;
                     break;
-                case 40:
+                case (int)Keys.Down:
                     KeyS1 = false;
                     S1.BackColor = System.Drawing.Color.White;
                     S1.Image = Properties.Resources.BTD;
                     break;
-                case 13:
+                case (int)Keys.Enter:
                     KeyS5 = false;
                     S5.BackColor = System.Drawing.Color.White;
                     S5.Image = Properties.Resources.BTENT;
                     break;
-                case 27:
+                case (int)Keys.Escape:
                     KeyS4 = false;
                     S4.BackColor = System.Drawing.Color.White;
                     S4.Image = Properties.Resources.BTESC;
                     break;
                 // The matrix byte is rebuilt after each release just as after a press, so Keyb0
                 // and Keyb1 always match the current flags.
-                case 48:
+                case (int)Keys.D0:
                     KeyM0 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M0.BackColor = System.Drawing.Color.White;
                     break;
-                case 49:
+                case (int)Keys.D1:
                     KeyM1 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M1.BackColor = System.Drawing.Color.White;
                     break;
-                case 50:
+                case (int)Keys.D2:
                     KeyM2 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M2.BackColor = System.Drawing.Color.White;
                     break;
-                case 51:
+                case (int)Keys.D3:
                     KeyM3 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M3.BackColor = System.Drawing.Color.White;
                     break;
-                case 52:
+                case (int)Keys.D4:
                     KeyM4 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M4.BackColor = System.Drawing.Color.White;
                     break;
-                case 53:
+                case (int)Keys.D5:
                     KeyM5 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M5.BackColor = System.Drawing.Color.White;
                     break;
-                case 54:
+                case (int)Keys.D6:
                     KeyM6 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M6.BackColor = System.Drawing.Color.White;
                     break;
-                case 55:
+                case (int)Keys.D7:
                     KeyM7 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M7.BackColor = System.Drawing.Color.White;
                     break;
-                case 56:
+                case (int)Keys.D8:
                     KeyM8 = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M8.BackColor = System.Drawing.Color.White;
                     break;
-                case 57:
+                case (int)Keys.D9:
                     KeyM9 = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M9.BackColor = System.Drawing.Color.White;
                     break;
-                case 65:
+                case (int)Keys.A:
                     KeyMA = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MA.BackColor = System.Drawing.Color.White;
                     break;
-                case 66:
+                case (int)Keys.B:
                     KeyMB = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MB.BackColor = System.Drawing.Color.White;
                     break;
-                case 67:
+                case (int)Keys.C:
                     KeyMC = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MC.BackColor = System.Drawing.Color.White;
                     break;
-                case 68:
+                case (int)Keys.D:
                     KeyMD = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MD.BackColor = System.Drawing.Color.White;
                     break;
-                case 69:
+                case (int)Keys.E:
                     KeyME = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     ME.BackColor = System.Drawing.Color.White;
                     break;
-                case 70:
+                case (int)Keys.F:
                     KeyMF = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     MF.BackColor = System.Drawing.Color.White;
                     break;
                 // The keypad codes also release the same flag as their top-row counterpart.
-                case 96:
+                case (int)Keys.NumPad0:
                     KeyM0 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M0.BackColor = System.Drawing.Color.White;
                     break;
-                case 97:
+                case (int)Keys.NumPad1:
                     KeyM1 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M1.BackColor = System.Drawing.Color.White;
                     break;
-                case 98:
+                case (int)Keys.NumPad2:
                     KeyM2 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M2.BackColor = System.Drawing.Color.White;
                     break;
-                case 99:
+                case (int)Keys.NumPad3:
                     KeyM3 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M3.BackColor = System.Drawing.Color.White;
                     break;
-                case 100:
+                case (int)Keys.NumPad4:
                     KeyM4 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M4.BackColor = System.Drawing.Color.White;
                     break;
-                case 101:
+                case (int)Keys.NumPad5:
                     KeyM5 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M5.BackColor = System.Drawing.Color.White;
                     break;
-                case 102:
+                case (int)Keys.NumPad6:
                     KeyM6 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M6.BackColor = System.Drawing.Color.White;
                     break;
-                case 103:
+                case (int)Keys.NumPad7:
                     KeyM7 = true;
                     Keyb0 = BinToInt(KeyM7, KeyM6, KeyM5, KeyM4, KeyM3, KeyM2, KeyM1, KeyM0);
                     M7.BackColor = System.Drawing.Color.White;
                     break;
-                case 104:
+                case (int)Keys.NumPad8:
                     KeyM8 = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M8.BackColor = System.Drawing.Color.White;
                     break;
-                case 105:
+                case (int)Keys.NumPad9:
                     KeyM9 = true;
                     Keyb1 = BinToInt(KeyMF, KeyME, KeyMD, KeyMC, KeyMB, KeyMA, KeyM9, KeyM8);
                     M9.BackColor = System.Drawing.Color.White;

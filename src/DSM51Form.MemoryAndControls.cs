@@ -600,14 +600,14 @@ namespace DSM_51
         RegBits[i]=false;
       }
        
-      TF1=RegBits[143];
-      TR1=RegBits[142];
-      TF0=RegBits[141];
-      TR0=RegBits[140];
-      IE1=RegBits[139];
-      IT1=RegBits[138];
-      IE0=RegBits[137];
-      IT0=RegBits[136];
+      TF1=RegBits[(int)Registers.TF1];
+      TR1=RegBits[(int)Registers.TR1];
+      TF0=RegBits[(int)Registers.TF0];
+      TR0=RegBits[(int)Registers.TR0];
+      IE1=RegBits[(int)Registers.IE1];
+      IT1=RegBits[(int)Registers.IT1];
+      IE0=RegBits[(int)Registers.IE0];
+      IT0=RegBits[(int)Registers.IT0];
       
       
       P0[0]=true;
@@ -707,8 +707,8 @@ namespace DSM_51
         RegPC.Text=IntToHex16(PC);
         RegSP.Text=IntToHex8(SP);
         RegDPTR.Text=IntToHex8(DPH)+IntToHex8(DPL);
-        RegA.Text=IntToHex8(BitRegRead(0xE0));
-        RegB.Text=IntToHex8(BitRegRead(0xF0));
+        RegA.Text=IntToHex8(BitRegRead(RegNum.ACC));
+        RegB.Text=IntToHex8(BitRegRead(RegNum.B));
 
         RegP0.Text=IntToBin8(PRead(0));
         RegP1.Text=IntToBin8(PRead(1));

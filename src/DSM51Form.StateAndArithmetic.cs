@@ -164,12 +164,12 @@ public partial class DSM51Form : Form
             
             if(BuffCom2)
             {
-                BuffComO = RegBits[144];
+                BuffComO = RegBits[(int)Registers.P1_0];
             }
             
             if(BuffCom3)
             {
-                BuffComO = RegBits[146];
+                BuffComO = RegBits[(int)Registers.P1_2];
             }
                 
             // A low level while idle is taken as a start bit. Sampling begins half a bit period
@@ -307,9 +307,9 @@ public partial class DSM51Form : Form
             IntCon1 = true;
         }
         
-        // The C-port bits are only sampled while RegBits[145] is low. Bit 0 latches IntCon3 and
+        // The C-port bits are only sampled while P1.1 is low. Bit 0 latches IntCon3 and
         // bit 3 latches IntCon2.
-        if(RegBits[145] == false)
+        if(RegBits[(int)Registers.P1_1] == false)
         {
             bool B7, B6, B5, B4, B3, B2, B1, B0;
             // ParC must be in 0..255, because IntToBin only peels off powers of two up to 128.
@@ -828,11 +828,11 @@ public partial class DSM51Form : Form
         // equal values it is cleared.
         if(Data1 < Data2)
         {
-            RegBits[215] = true;
+            RegBits[RegBitBase.C] = true;
         }
         else
         {
-            RegBits[215] = false;
+            RegBits[RegBitBase.C] = false;
         }
         DoOneCycle();
         DoOneCycle();
@@ -863,7 +863,7 @@ public partial class DSM51Form : Form
     private void DoADD(int Arg)
     {
         DoOneCycle0();
-        int Dest = IntRead(224);
+        int Dest = IntRead(RegNum.ACC);
         // The raw sum can reach 510, so it is reduced by 256 below after the carry is taken.
         int DestResult = Dest + Arg;//Wynik tymczasowy
         
@@ -881,43 +881,43 @@ public partial class DSM51Form : Form
         //Zliczanie przeniesienia pomocniczego                
         if (Dest0 + Arg0 > 15)
         {
-            RegBits[214] = true;
+            RegBits[RegBitBase.AC] = true;
         }
         else
         {
-            RegBits[214] = false;
+            RegBits[RegBitBase.AC] = false;
         }
         //Zliczanie przeniesienia
         if (DestResult > 255)
         {
-            RegBits[215] = true;
+            RegBits[RegBitBase.C] = true;
             if (TempResult < 128)
             {
                 // The carry out of bit 7 happened without a carry out of bit 6, so overflow is
                 // set. Example: 0x80 + 0x80 gives 0x00 with C=1 and OV=1.
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
             else
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
             DestResult = DestResult - 256;
         }
         else
         {
-            RegBits[215] = false;
+            RegBits[RegBitBase.C] = false;
             if (TempResult < 128)
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
             else
             {
                 // The carry out of bit 6 happened with no carry out of bit 7. Example: 0x40 + 0x40
                 // gives 0x80 with C=0 and OV=1.
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
         }
-        IntWrite(224, DestResult);
+        IntWrite(RegNum.ACC, DestResult);
         DoOneCycle();
     }
     
@@ -928,11 +928,11 @@ public partial class DSM51Form : Form
         // every flag takes it into account. Example: A=0xFF, Arg=0, C=1 gives 0x00 with C=1 and
         // AC=1.
         int Cf = 0;
-        if(RegBits[215] == true)
+        if(RegBits[RegBitBase.C] == true)
         {
             Cf = 1;
         }
-        int Dest = IntRead(224);
+        int Dest = IntRead(RegNum.ACC);
         int DestResult = Dest + Arg + Cf;//Wynik tymczasowy
         
         //Zliczanie przeniesienia pomocniczego
@@ -947,39 +947,39 @@ public partial class DSM51Form : Form
         //Zliczanie przeniesienia pomocniczego                
         if (Dest0 + Arg0 + Cf > 15)
         {
-            RegBits[214] = true;
+            RegBits[RegBitBase.AC] = true;
         }
         else
         {
-            RegBits[214] = false;
+            RegBits[RegBitBase.AC] = false;
         }
         //Zliczanie przeniesienia
         if (DestResult > 255)
         {
-            RegBits[215] = true;
+            RegBits[RegBitBase.C] = true;
             if (TempResult < 128)
             {
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
             else
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
             DestResult = DestResult - 256;
         }
         else
         {
-            RegBits[215] = false;
+            RegBits[RegBitBase.C] = false;
             if (TempResult < 128)
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
             else
             {
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
         }
-        IntWrite(224, DestResult);
+        IntWrite(RegNum.ACC, DestResult);
         DoOneCycle();
     }
     
@@ -987,11 +987,11 @@ public partial class DSM51Form : Form
     {
         DoOneCycle0();
         int Cf = 0;
-        if(RegBits[215] == true)
+        if(RegBits[RegBitBase.C] == true)
         {
             Cf = 1;
         }
-        int Dest = IntRead(224);
+        int Dest = IntRead(RegNum.ACC);
         // The result subtracts Arg + Cf; the flags compare the low bits of Arg, plus the borrow.
         int DestResult = Dest - (Arg + Cf);//Wynik tymczasowy
         
@@ -1006,44 +1006,44 @@ public partial class DSM51Form : Form
         //Zliczanie przeniesienia
         if (DestResult < 0)
         {
-            RegBits[215] = true;
+            RegBits[RegBitBase.C] = true;
             // Overflow is set when exactly one of two borrows happens: the borrow out of bit 7, or
             // a low-7-bit subtrahend larger than the minuend. Example: 0x80 - 0x01 gives 0x7F with
             // C=0 and OV=1.
             if (Arg1 > Dest1)
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
             else
             {
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
             // This brings a negative result back into 0..255, for example -1 becomes 0xFF.
             DestResult = DestResult + 256;
         }
         else
         {
-            RegBits[215] = false;
+            RegBits[RegBitBase.C] = false;
             if (Arg1 > Dest1)
             {
-                RegBits[210] = true;
+                RegBits[RegBitBase.OV] = true;
             }
             else
             {
-                RegBits[210] = false;
+                RegBits[RegBitBase.OV] = false;
             }
         }
         
         //Zliczanie przeniesienia pomocniczego                
         if (Arg0 > Dest0)
         {
-            RegBits[214] = true;
+            RegBits[RegBitBase.AC] = true;
         }
         else
         {
-            RegBits[214] = false;
+            RegBits[RegBitBase.AC] = false;
         }
-        IntWrite(224, DestResult);
+        IntWrite(RegNum.ACC, DestResult);
         DoOneCycle();
     }
     

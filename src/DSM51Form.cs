@@ -485,21 +485,21 @@ namespace DSM_51 {
         int oHeight;
         int oWidth;
         /// <summary>
-        /// Reads and writes entry 153 of RegBits directly. No other register state or display is
+        /// Reads and writes the TI bit of RegBits directly. No other register state or display is
         /// updated when it is set from outside.
         /// </summary>
-        public bool reg153 {
-            get { return RegBits[153]; }
-            set { RegBits[153] = value; }
+        public bool regTI {
+            get { return RegBits[(int)Registers.TI]; }
+            set { RegBits[(int)Registers.TI] = value; }
         }
 
         /// <summary>
-        /// Reads and writes entry 152 of RegBits directly, with the same lack of side effects as
-        /// reg153.
+        /// Reads and writes the RI bit of RegBits directly, with the same lack of side effects as
+        /// regTI.
         /// </summary>
-        public bool reg152 {
-            get { return RegBits[152]; }
-            set { RegBits[152] = value; }
+        public bool regRI {
+            get { return RegBits[(int)Registers.RI]; }
+            set { RegBits[(int)Registers.RI] = value; }
         }
 
         /// <summary>

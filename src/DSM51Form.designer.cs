@@ -3042,11 +3042,11 @@ namespace DSM_51
         #region OutputControl
         private void UpdateTestOutputs()
         {
-            if (RegBits[151])
+            if (RegBits[(int)Registers.CLK])
                 this.TestLED.Image = this.TestDiodeBitmap[(0)];
             else
                 this.TestLED.Image = this.TestDiodeBitmap[(16)];
-            if ((bool)RegBits[149] == true)
+            if (RegBits[(int)Registers.ALEH] == true)
                 this.TestBuzz.Image = this.TestBuzzBitmap[(0)];
             else
                 TestBuzz.Image = TestBuzzBitmap[6];
@@ -3114,11 +3114,11 @@ namespace DSM_51
             }
             catch
             {
-                if (RegBits[151])
+                if (RegBits[(int)Registers.CLK])
                     this.TestLED.Image = this.TestDiodeBitmap[(0)];
                 else
                     this.TestLED.Image = this.TestDiodeBitmap[(16)];
-                if ((bool)RegBits[149] == true)
+                if (RegBits[(int)Registers.ALEH] == true)
                     this.TestBuzz.Image = this.TestBuzzBitmap[(0)];
                 else
                     this.TestBuzz.Image = this.TestBuzzBitmap[6];
@@ -3126,21 +3126,21 @@ namespace DSM_51
         }
         private void UpdateIsoOutputs()
         {
-            this.IsoO1.Checked = (bool)RegBits[146];
-            this.IsoO2.Checked = (bool)RegBits[147];
+            this.IsoO1.Checked = RegBits[(int)Registers.P1_2];
+            this.IsoO2.Checked = RegBits[(int)Registers.P1_3];
         }
 
         private void UpdateRs2Output()
         {
-            this.RS2O.Checked = (bool)RegBits[144];
+            this.RS2O.Checked = RegBits[(int)Registers.P1_0];
         }
         private void RefreshTestOutputs()
         {
-            if (RegBits[151])
+            if (RegBits[(int)Registers.CLK])
                 this.TestLED.Image = this.TestDiodeBitmap[(0)];
             else
                 this.TestLED.Image = this.TestDiodeBitmap[(16)];
-            if ((bool)RegBits[149] == true)
+            if (RegBits[(int)Registers.ALEH] == true)
                 this.TestBuzz.Image = this.TestBuzzBitmap[(0)];
             else
                 TestBuzz.Image = TestBuzzBitmap[6];
@@ -3209,11 +3209,11 @@ namespace DSM_51
             }
             catch
             {
-                if (RegBits[151])
+                if (RegBits[(int)Registers.CLK])
                     this.TestLED.Image = this.TestDiodeBitmap[(0)];
                 else
                     this.TestLED.Image = this.TestDiodeBitmap[(16)];
-                if ((bool)RegBits[149] == true)
+                if (RegBits[(int)Registers.ALEH] == true)
                     this.TestBuzz.Image = this.TestBuzzBitmap[(0)];
                 else
                     this.TestBuzz.Image = this.TestBuzzBitmap[6];
@@ -3223,14 +3223,14 @@ namespace DSM_51
 
         private void RefreshIsoOutputs()
         {
-            this.IsoO1.Checked = (bool)RegBits[146];
-            this.IsoO2.Checked = (bool)RegBits[147];
+            this.IsoO1.Checked = RegBits[(int)Registers.P1_2];
+            this.IsoO2.Checked = RegBits[(int)Registers.P1_3];
             this.PanelDigital.Refresh();
         }
 
         private void RefreshRs2Output()
         {
-            this.RS2O.Checked = (bool)RegBits[144];
+            this.RS2O.Checked = RegBits[(int)Registers.P1_0];
             this.PanelRS2.Refresh();
         }
         private delegate void Del();

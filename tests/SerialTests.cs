@@ -152,7 +152,7 @@ namespace DSM51.Tests
 
                 Assert.Equal(0x41, (int)typeof(DSM51Form).GetMethod("IntRead", Any).Invoke(second, new object[] { 0x99 }));
                 Assert.True(((bool[])Field(second, "RegBits"))[(int)Registers.RI]);
-                // The first's TI comes from the second's receiver (reg153) when its frame ends.
+                // The first's TI comes from the second's receiver (regTI) when its frame ends.
                 Assert.True(board.Bit((int)Registers.TI));
 
                 // Closing the first board closes the second with it.
