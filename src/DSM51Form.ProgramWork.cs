@@ -91,15 +91,15 @@ namespace DSM_51
                             PC = PC + 1;
                             //LJMP
 
-                            int addr_1h = PrgRead(PC);
+                            int addr_2h = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int addr_1l = PrgRead(PC);
+                            int addr_2l = PrgRead(PC);
 
                             // The target replaces PC entirely, so advancing PC past the last
                             // operand byte is not needed.
-                            PC = addr_1h * 0x100 + addr_1l;
+                            PC = addr_2h * 0x100 + addr_2l;
 
                             DoOneCycle();
                             DoOneCycle();
@@ -430,11 +430,11 @@ namespace DSM_51
                             PC = PC + 1;
                             //LCALL addr16
 
-                            int code_16h = PrgRead(PC);
+                            int code_12h = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int code_16l = PrgRead(PC);
+                            int code_12l = PrgRead(PC);
 
                             // PC must be past the third byte before the push, or the return would
                             // land in the middle of this instruction.
@@ -448,7 +448,7 @@ namespace DSM_51
                             IntWrite(SP, PC / 0x100);
                             // The target is built only after the old PC has been saved on the
                             // stack.
-                            PC = (code_16h << 8) + code_16l;
+                            PC = (code_12h << 8) + code_12l;
 
                             DoOneCycle();
                             DoOneCycle();
@@ -2194,9 +2194,9 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOVC A, @A+PC
 
-                            int data_83 = IntRead(RegNum . ACC) + PC;
+                            int addr_83 = IntRead(RegNum . ACC) + PC;
 
-                            IntWrite(RegNum . ACC, PrgRead(data_83));
+                            IntWrite(RegNum . ACC, PrgRead(addr_83));
 
                             DoOneCycle();
                             DoOneCycle();
@@ -2222,11 +2222,11 @@ namespace DSM_51
                             {
                                 // Integer division of values from 0 to 255. Example: 0x25 / 0x04
                                 // gives A = 9 and B = 1, with OV cleared.
-                                int wynik_div_840 = operand1_84 / operand2_84;
-                                int wynik_mod_840 = operand1_84 % operand2_84;
+                                int wynik_div_84 = operand1_84 / operand2_84;
+                                int wynik_mod_84 = operand1_84 % operand2_84;
 
-                                IntWrite(RegNum . ACC, wynik_div_840);
-                                IntWrite(RegNum . B, wynik_mod_840);
+                                IntWrite(RegNum . ACC, wynik_div_84);
+                                IntWrite(RegNum . B, wynik_mod_84);
 
                                 RegBits[RegBitBase . OV] = false;
                             }
@@ -2450,16 +2450,16 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOV DPTR, #data
 
-                            int data1_97 = PrgRead(PC);
+                            int data1_90 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data2_97 = PrgRead(PC);
+                            int data2_90 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            DPH = data1_97;
-                            DPL = data2_97;
+                            DPH = data1_90;
+                            DPL = data2_90;
 
                             DoOneCycle();
                             DoOneCycle();
@@ -3031,177 +3031,174 @@ namespace DSM_51
 							DoCJNE(n_B5, d_B5, rel_B5);
 
                             break;
-                        // For the @Ri and Rn forms, the operand bytes are read into rel_ and data_
-                        // in byte order, and they are passed to DoCJNE in that same order as its
-                        // second and third arguments.
                         case 0xB6:
                             PC = PC + 1;
                             //CJNE @R0, #data, rel
-
-                            int rel_B6 = PrgRead(PC);
-
-                            PC = PC + 1;
 
                             int data_B6 = PrgRead(PC);
 
                             PC = PC + 1;
 
+                            int rel_B6 = PrgRead(PC);
+
+                            PC = PC + 1;
+
 							int n_B6 = IntRead(RRead(0));
 
-							DoCJNE(n_B6, rel_B6, data_B6);
+							DoCJNE(n_B6, data_B6, rel_B6);
 
                             break;
                         case 0xB7:
                             PC = PC + 1;
                             //CJNE @R1, #data, rel
 
-                            int rel_B7 = PrgRead(PC);
+                            int data_B7 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_B7 = PrgRead(PC);
+                            int rel_B7 = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_B7 = IntRead(RRead(1));
 
-							DoCJNE(n_B7, rel_B7, data_B7);
+							DoCJNE(n_B7, data_B7, rel_B7);
 
                             break;
                         case 0xB8:
                             PC = PC + 1;
                             //CJNE R0, #data, rel
 
-                            int rel_B8 = PrgRead(PC);
+                            int data_B8 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_B8 = PrgRead(PC);
+                            int rel_B8 = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_B8 = RRead(0);
 
-							DoCJNE(n_B8, rel_B8, data_B8);
+							DoCJNE(n_B8, data_B8, rel_B8);
 
                             break;
                         case 0xB9:
                             PC = PC + 1;
                             //CJNE R1, #data, rel
 
-                            int rel_B9 = PrgRead(PC);
+                            int data_B9 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_B9 = PrgRead(PC);
+                            int rel_B9 = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_B9 = RRead(1);
 
-							DoCJNE(n_B9, rel_B9, data_B9);
+							DoCJNE(n_B9, data_B9, rel_B9);
 
                             break;
                         case 0xBA:
                             PC = PC + 1;
                             //CJNE R2, #data, rel
 
-                            int rel_BA = PrgRead(PC);
+                            int data_BA = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BA = PrgRead(PC);
+                            int rel_BA = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BA = RRead(2);
 
-							DoCJNE(n_BA, rel_BA, data_BA);
+							DoCJNE(n_BA, data_BA, rel_BA);
 
                             break;
                         case 0xBB:
                             PC = PC + 1;
                             //CJNE R3, #data, rel
 
-                            int rel_BB = PrgRead(PC);
+                            int data_BB = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BB = PrgRead(PC);
+                            int rel_BB = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BB = RRead(3);
 
-							DoCJNE(n_BB, rel_BB, data_BB);
+							DoCJNE(n_BB, data_BB, rel_BB);
 
                             break;
                         case 0xBC:
                             PC = PC + 1;
                             //CJNE R4, #data, rel
 
-                            int rel_BC = PrgRead(PC);
+                            int data_BC = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BC = PrgRead(PC);
+                            int rel_BC = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BC = RRead(4);
 
-							DoCJNE(n_BC, rel_BC, data_BC);
+							DoCJNE(n_BC, data_BC, rel_BC);
 
                             break;
                         case 0xBD:
                             PC = PC + 1;
                             //CJNE R5, #data, rel
 
-                            int rel_BD = PrgRead(PC);
+                            int data_BD = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BD = PrgRead(PC);
+                            int rel_BD = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BD = RRead(5);
 
-							DoCJNE(n_BD, rel_BD, data_BD);
+							DoCJNE(n_BD, data_BD, rel_BD);
 
                             break;
                         case 0xBE:
                             PC = PC + 1;
                             //CJNE R6, #data, rel
 
-                            int rel_BE = PrgRead(PC);
+                            int data_BE = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BE = PrgRead(PC);
+                            int rel_BE = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BE = RRead(6);
 
-							DoCJNE(n_BE, rel_BE, data_BE);
+							DoCJNE(n_BE, data_BE, rel_BE);
 
                             break;
                         case 0xBF:
                             PC = PC + 1;
                             //CJNE R7, #data, rel
 
-                            int rel_BF = PrgRead(PC);
+                            int data_BF = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            int data_BF = PrgRead(PC);
+                            int rel_BF = PrgRead(PC);
 
                             PC = PC + 1;
 
 							int n_BF = RRead(7);
 
-							DoCJNE(n_BF, rel_BF, data_BF);
+							DoCJNE(n_BF, data_BF, rel_BF);
 
                             break;
                         // PUSH reads the source before incrementing SP. This way, PUSH of the SP
@@ -3867,11 +3864,11 @@ namespace DSM_51
                             PC = PC + 1;
                             //MOV A, addr
 
-                            int data_E5 = PrgRead(PC);
+                            int addr_E5 = PrgRead(PC);
 
                             PC = PC + 1;
 
-                            IntWrite(RegNum . ACC, IntRead(data_E5));
+                            IntWrite(RegNum . ACC, IntRead(addr_E5));
 
                             DoOneCycle();
 
