@@ -571,9 +571,9 @@ namespace DSM_51
 		{
 			// Emulation is stopped before anything it uses is torn down.
 			PrgStop_Click(null, null);
-			// When this form is not the parent, the second instance is closed and disposed as
-			// well. Errors from an instance that is already gone are ignored.
-			if (!parrent)
+			// The first board, which has no parent, closes and disposes the second one as well.
+			// Errors from an instance that is already gone are ignored.
+			if (!hasParent)
 			{
 				try {
 					drugiDSM.Close();

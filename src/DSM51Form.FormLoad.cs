@@ -18,9 +18,9 @@ namespace DSM_51
             LoadingMessage.BringToFront();
             // Target client width is the right edge of ScrollAnchor. When open is set, 455 pixels
             // come off both this width and the usable screen width, so the two stay comparable.
-            int NewDelta = ScrollAnchor.Left + ScrollAnchor.Width - (open ? 455 : 0);
+            int NewWidth = ScrollAnchor.Left + ScrollAnchor.Width - (open ? 455 : 0);
             // Target client height is the bottom edge of ScrollAnchor.
-            int NewXDelta = ScrollAnchor.Top + ScrollAnchor.Height;
+            int NewHeight = ScrollAnchor.Top + ScrollAnchor.Height;
             int ScrWidth;
             int ScrHeight;
             bool WinSizeInt;
@@ -43,13 +43,13 @@ namespace DSM_51
             else if (this.Width > ScrWidth)
             {
                 // YShortened here records that the width was clamped and the height was set from
-                // NewXDelta. The height is corrected at the end once AutoScroll is on.
+                // NewHeight. The height is corrected at the end once AutoScroll is on.
                 YShortened = true;
                 this.Width = ScrWidth;
                 // NewSize keeps the clamped client width so the end-of-load correction can reapply
                 // it unchanged.
                 NewSize = ClientSize.Width;
-                ClientSize = new Size(NewSize, NewXDelta);
+                ClientSize = new Size(NewSize, NewHeight);
                 WinSizeInt = true;
             }
             else if (this.Height > ScrHeight)
@@ -58,12 +58,12 @@ namespace DSM_51
                 this.Height = ScrHeight;
                 // NewSize keeps the clamped client height for the end-of-load correction.
                 NewSize = ClientSize.Height;
-                ClientSize = new Size(NewDelta, NewSize);
+                ClientSize = new Size(NewWidth, NewSize);
                 WinSizeInt = true;
             }
             else
             {
-                ClientSize = new Size(NewDelta, NewXDelta);
+                ClientSize = new Size(NewWidth, NewHeight);
             }
 
             // Pumps pending messages so the loading panel and message can paint before the slow
@@ -879,18 +879,18 @@ namespace DSM_51
                 if (YShortened)
                 {
                     // Measures how much height was lost, for example to a horizontal scrollbar,
-                    // and adds it back. For example, if NewXDelta is 600 and the client height is
+                    // and adds it back. For example, if NewHeight is 600 and the client height is
                     // now 583, tmp is 17 and the new height is 617.
-                    tmp = NewXDelta - this.ClientSize.Height;
-                    this.ClientSize = new Size(NewSize, NewXDelta + tmp);
+                    tmp = NewHeight - this.ClientSize.Height;
+                    this.ClientSize = new Size(NewSize, NewHeight + tmp);
                     WinSizeInt = true;
                 }
                 else
                 {
-                    // The same correction for width. With NewDelta at 800 and a client width of
+                    // The same correction for width. With NewWidth at 800 and a client width of
                     // 783, tmp is 17 and the new width is 817; the height stays at NewSize.
-                    tmp = NewDelta - this.ClientSize.Width;
-                    this.ClientSize = new Size(NewDelta + tmp, NewSize);
+                    tmp = NewWidth - this.ClientSize.Width;
+                    this.ClientSize = new Size(NewWidth + tmp, NewSize);
                     WinSizeInt = true;
                 }
             }

@@ -401,8 +401,8 @@ namespace DSM_51
     private void DrawLCDPixel(int Nr, int Chr, int X, int Y, System.Drawing.Color Clr){
       // SetPixel can throw while another thread is using the same bitmap, so the whole 2x2 block
       // is retried until it succeeds. An error that keeps happening would loop forever.
-      bool Check2=true;
-      while(Check2){
+      bool Retry=true;
+      while(Retry){
         try{
           LCDDisp[Nr,Chr].SetPixel(X*2, Y*2, Clr);
           LCDDisp[Nr,Chr].SetPixel(X*2+1, Y*2, Clr);
@@ -414,9 +414,9 @@ namespace DSM_51
           LCDDisp[Nr,Chr+8].SetPixel(X*2+1, Y*2, Clr);
           LCDDisp[Nr,Chr+8].SetPixel(X*2, Y*2+1, Clr);
           LCDDisp[Nr,Chr+8].SetPixel(X*2+1, Y*2+1, Clr);
-          Check2=false;
+          Retry=false;
         }catch{
-          Check2=true;
+          Retry=true;
  
         }
       }

@@ -58,7 +58,7 @@ public partial class DSM51Form : Form
     /// This builds a second board window linked to an existing one. It does not record the original
     /// size.
     /// </summary>
-    public DSM51Form(string[] Args, DSM51Form parrent)        //Konstruktor
+    public DSM51Form(string[] Args, DSM51Form parent)        //Konstruktor
     {
         if (Args.Length > 0)
         {
@@ -75,8 +75,8 @@ public partial class DSM51Form : Form
         S3.Image = DSM_51.Properties.Resources.BTR; 
         S4.Image = DSM_51.Properties.Resources.BTESC; 
         S5.Image = DSM_51.Properties.Resources.BTENT; 
-        this.parrent = true;
-        this.drugiDSM = parrent; 
+        this.hasParent = true;
+        this.drugiDSM = parent; 
     }
     
     private void PrepareBitmaps()

@@ -273,7 +273,7 @@ namespace DSM_51 {
         /// any use must check for null first.
         /// </summary>
         public DSM51Form drugiDSM = null;
-        public bool parrent = false;
+        public bool hasParent = false;
         public bool open;
         Thread thread;
         long IterateCycles = 1000;
@@ -419,9 +419,9 @@ namespace DSM_51 {
         bool ONotDone;
         bool Iso1IWork;
         bool Iso2IWork;
-        System.Windows.Forms.Panel panel1;
-        System.Windows.Forms.Panel panel2;
-        System.Windows.Forms.Button button1;
+        System.Windows.Forms.Panel PanelBoard;
+        System.Windows.Forms.Panel PanelDebug;
+        System.Windows.Forms.Button DebugToggle;
 
         /// <summary>
         /// Starts false for every new form.

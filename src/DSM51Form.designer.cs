@@ -10,7 +10,7 @@ namespace DSM_51
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.PanelDebug = new System.Windows.Forms.Panel();
             this.PanelMem = new System.Windows.Forms.GroupBox();
             this.MemViewer = new System.Windows.Forms.DataGridView();
             this.LMemOffset = new System.Windows.Forms.Label();
@@ -75,8 +75,8 @@ namespace DSM_51
             this.PrgTrapsIns = new System.Windows.Forms.Button();
             this.PrgTrapsDel = new System.Windows.Forms.Button();
             this.UseTraps = new System.Windows.Forms.CheckBox();
-            this.panel1 = new System.Windows.Forms.Panel();
-            this.button1 = new System.Windows.Forms.Button();
+            this.PanelBoard = new System.Windows.Forms.Panel();
+            this.DebugToggle = new System.Windows.Forms.Button();
             this.PrgLoad = new System.Windows.Forms.Button();
             this.PrgStart = new System.Windows.Forms.Button();
             this.PrgStop = new System.Windows.Forms.Button();
@@ -271,11 +271,11 @@ namespace DSM_51
             this.OpenProgram = new System.Windows.Forms.OpenFileDialog();
             this.TimerUpdate = new System.Windows.Forms.Timer(this.components);
             this.TimerSpeed = new System.Windows.Forms.Timer(this.components);
-            this.panel2.SuspendLayout();
+            this.PanelDebug.SuspendLayout();
             this.PanelMem.SuspendLayout();
             this.PanelRegs.SuspendLayout();
             this.PanelTraps.SuspendLayout();
-            this.panel1.SuspendLayout();
+            this.PanelBoard.SuspendLayout();
             this.PanelLED.SuspendLayout();
             this.PanelLCD.SuspendLayout();
             this.PanelTest.SuspendLayout();
@@ -350,15 +350,15 @@ namespace DSM_51
             ((System.ComponentModel.ISupportInitialize)(this.AnalogO)).BeginInit();
             this.SuspendLayout();
             // 
-            // panel2
+            // PanelDebug
             // 
-            this.panel2.Controls.Add(this.PanelMem);
-            this.panel2.Controls.Add(this.PanelRegs);
-            this.panel2.Controls.Add(this.PanelTraps);
-            this.panel2.Location = new System.Drawing.Point(0, 0);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(455, 690);
-            this.panel2.TabIndex = 0;
+            this.PanelDebug.Controls.Add(this.PanelMem);
+            this.PanelDebug.Controls.Add(this.PanelRegs);
+            this.PanelDebug.Controls.Add(this.PanelTraps);
+            this.PanelDebug.Location = new System.Drawing.Point(0, 0);
+            this.PanelDebug.Name = "PanelDebug";
+            this.PanelDebug.Size = new System.Drawing.Size(455, 690);
+            this.PanelDebug.TabIndex = 0;
             // 
             // PanelMem
             // 
@@ -935,45 +935,45 @@ namespace DSM_51
             this.UseTraps.UseVisualStyleBackColor = true;
             this.UseTraps.CheckedChanged += new System.EventHandler(this.UseTraps_CheckedChanged);
             // 
-            // panel1
+            // PanelBoard
             // 
-            this.panel1.Controls.Add(this.button1);
-            this.panel1.Controls.Add(this.PrgLoad);
-            this.panel1.Controls.Add(this.PrgStart);
-            this.panel1.Controls.Add(this.PrgStop);
-            this.panel1.Controls.Add(this.PrgStep);
-            this.panel1.Controls.Add(this.PrgReset);
-            this.panel1.Controls.Add(this.PrgZero);
-            this.panel1.Controls.Add(this.CyclesPerSecondL);
-            this.panel1.Controls.Add(this.CyclesPerSecond);
-            this.panel1.Controls.Add(this.PanelLED);
-            this.panel1.Controls.Add(this.PanelLCD);
-            this.panel1.Controls.Add(this.PanelTest);
-            this.panel1.Controls.Add(this.PanelKeys);
-            this.panel1.Controls.Add(this.PanelKeyControl);
-            this.panel1.Controls.Add(this.PanelWatchdog);
-            this.panel1.Controls.Add(this.PanelData);
-            this.panel1.Controls.Add(this.PanelDigital);
-            this.panel1.Controls.Add(this.PanelRS1);
-            this.panel1.Controls.Add(this.PanelRS2);
-            this.panel1.Controls.Add(this.PanelParallel);
-            this.panel1.Controls.Add(this.PanelAnalog);
-            this.panel1.Controls.Add(this.PanelDispSettings);
-            this.panel1.Controls.Add(this.UpdatePanel);
-            this.panel1.Location = new System.Drawing.Point(455, 0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(790, 690);
-            this.panel1.TabIndex = 1;
+            this.PanelBoard.Controls.Add(this.DebugToggle);
+            this.PanelBoard.Controls.Add(this.PrgLoad);
+            this.PanelBoard.Controls.Add(this.PrgStart);
+            this.PanelBoard.Controls.Add(this.PrgStop);
+            this.PanelBoard.Controls.Add(this.PrgStep);
+            this.PanelBoard.Controls.Add(this.PrgReset);
+            this.PanelBoard.Controls.Add(this.PrgZero);
+            this.PanelBoard.Controls.Add(this.CyclesPerSecondL);
+            this.PanelBoard.Controls.Add(this.CyclesPerSecond);
+            this.PanelBoard.Controls.Add(this.PanelLED);
+            this.PanelBoard.Controls.Add(this.PanelLCD);
+            this.PanelBoard.Controls.Add(this.PanelTest);
+            this.PanelBoard.Controls.Add(this.PanelKeys);
+            this.PanelBoard.Controls.Add(this.PanelKeyControl);
+            this.PanelBoard.Controls.Add(this.PanelWatchdog);
+            this.PanelBoard.Controls.Add(this.PanelData);
+            this.PanelBoard.Controls.Add(this.PanelDigital);
+            this.PanelBoard.Controls.Add(this.PanelRS1);
+            this.PanelBoard.Controls.Add(this.PanelRS2);
+            this.PanelBoard.Controls.Add(this.PanelParallel);
+            this.PanelBoard.Controls.Add(this.PanelAnalog);
+            this.PanelBoard.Controls.Add(this.PanelDispSettings);
+            this.PanelBoard.Controls.Add(this.UpdatePanel);
+            this.PanelBoard.Location = new System.Drawing.Point(455, 0);
+            this.PanelBoard.Name = "PanelBoard";
+            this.PanelBoard.Size = new System.Drawing.Size(790, 690);
+            this.PanelBoard.TabIndex = 1;
             // 
-            // button1
+            // DebugToggle
             // 
-            this.button1.Location = new System.Drawing.Point(5, 5);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(25, 25);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "<";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.DebugToggle.Location = new System.Drawing.Point(5, 5);
+            this.DebugToggle.Name = "DebugToggle";
+            this.DebugToggle.Size = new System.Drawing.Size(25, 25);
+            this.DebugToggle.TabIndex = 0;
+            this.DebugToggle.Text = "<";
+            this.DebugToggle.UseVisualStyleBackColor = true;
+            this.DebugToggle.Click += new System.EventHandler(this.DebugToggle_Click);
             // 
             // PrgLoad
             // 
@@ -2813,8 +2813,8 @@ namespace DSM_51
             // DSM51Form
             // 
             this.ClientSize = new System.Drawing.Size(1245, 690);
-            this.Controls.Add(this.panel2);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.PanelDebug);
+            this.Controls.Add(this.PanelBoard);
             this.Controls.Add(this.ScrollAnchor);
             this.Controls.Add(this.PanelLoading);
             this.Name = "DSM51Form";
@@ -2852,16 +2852,16 @@ namespace DSM_51
             this.PanelLCD.PerformLayout();
             this.PanelLED.ResumeLayout(false);
             this.PanelLED.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.PanelBoard.ResumeLayout(false);
+            this.PanelBoard.PerformLayout();
             this.PanelTraps.ResumeLayout(false);
             this.PanelTraps.PerformLayout();
             this.PanelRegs.ResumeLayout(false);
             this.PanelRegs.PerformLayout();
             this.PanelMem.ResumeLayout(false);
             this.PanelMem.PerformLayout();
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
+            this.PanelDebug.ResumeLayout(false);
+            this.PanelDebug.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.MemViewer)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LEDS0)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LEDF0)).EndInit();
@@ -3007,10 +3007,10 @@ namespace DSM_51
             this.SuspendLayout();
             if (open)
             {
-                this.button1.Text = "<";
+                this.DebugToggle.Text = "<";
                 open = !open;
-                this.panel2.Visible = true;
-                this.panel1.Location = new System.Drawing.Point(panel1.Location.X + 455, panel1.Location.Y);
+                this.PanelDebug.Visible = true;
+                this.PanelBoard.Location = new System.Drawing.Point(PanelBoard.Location.X + 455, PanelBoard.Location.Y);
                 this.PanelLoading.Width += 455;
                 this.Width += 455;
                 this.ScrollAnchor.Location = new System.Drawing.Point(ScrollAnchor.Location.X + 455, ScrollAnchor.Location.Y);
@@ -3018,21 +3018,21 @@ namespace DSM_51
             }
             else
             {
-                this.button1.Text = ">";
+                this.DebugToggle.Text = ">";
                 open = !open;
                 this.Width -= 455;
                 oWidth -= 455;
                 this.ScrollAnchor.Width -= 455;
                 this.PanelLoading.Width -= 455;
                 this.ScrollAnchor.Location = new System.Drawing.Point(ScrollAnchor.Location.X - 455, ScrollAnchor.Location.Y);
-                this.panel1.Location = new System.Drawing.Point(panel1.Location.X - 455, panel1.Location.Y);
-                this.panel2.Visible = false;
+                this.PanelBoard.Location = new System.Drawing.Point(PanelBoard.Location.X - 455, PanelBoard.Location.Y);
+                this.PanelDebug.Visible = false;
             }
             this.AutoScroll = false;
             this.AutoScroll = true;
             this.ResumeLayout();
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void DebugToggle_Click(object sender, EventArgs e)
         {
             openAndClose();
         }

@@ -11,7 +11,7 @@ namespace DSM51.Tests
         static Board Open(params int[] program)
         {
             var board = new Board(program);
-            board.Click("button1");
+            board.Click("DebugToggle");
             return board;
         }
 

@@ -75,7 +75,7 @@ namespace DSM51.Tests
                 var window = Open(board, 1, 3, 0);
                 Assert.True(board.Form.BuffCom1);
                 Assert.Equal(96, board.Form.BuffPeriod);
-                board.Click("button1");
+                board.Click("DebugToggle");
                 board.Step(6);
                 Send(window, "41");
                 board.Step(2000);
@@ -121,7 +121,7 @@ namespace DSM51.Tests
             {
                 var window = Open(board, 1, 4, 2);
                 Assert.Equal(48, board.Form.BuffPeriod);
-                board.Click("button1");
+                board.Click("DebugToggle");
                 board.Step(6);
                 Send(window, "41");
                 board.Step(2000);
@@ -143,10 +143,10 @@ namespace DSM51.Tests
                 Assert.NotNull(second);
                 Assert.Same(board.Form, second.drugiDSM);
                 typeof(DSM51Form).GetMethod("LoadHex", Any).Invoke(second, new object[] { Board.Hex(0, Uart(0x00, 0x50, 0x80, 0xFE)) });
-                ((Button)Field(second, "button1")).PerformClick();
+                ((Button)Field(second, "DebugToggle")).PerformClick();
                 StepOther(second, 6);
 
-                board.Click("button1");
+                board.Click("DebugToggle");
                 board.Step(1000);
                 StepOther(second, 1000);
 

@@ -9,7 +9,7 @@ namespace DSM51.Tests
         {
             using (var board = new Board(0x74, 0x55, 0x80, 0xFE))
             {
-                board.Click("button1");
+                board.Click("DebugToggle");
                 Assert.Equal("0000", board.Reg("PC"));
                 Assert.Equal("07", board.Reg("SP"));
                 var ram = board.Get<int[]>("RamMem");
