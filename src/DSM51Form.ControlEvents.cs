@@ -424,16 +424,15 @@ namespace DSM_51
 		void PrgTrapsIns_Click(object sender, EventArgs e)
 		{
 			string D = "";
-			string prev = "0";
 			// Short input is left-padded to 4 digits, for example "1F" becomes "001F". Only the
 			// first 4 characters are read if it is longer.
 			while (PrgTrapsInputAddr.Text.Length < 4)
 				PrgTrapsInputAddr.Text = "0" + PrgTrapsInputAddr.Text;
 			for (int i = 0; i < 4; i++)
 			{
-				// prev is never changed, so any character that is not a hex digit becomes "0".
-				// Lower-case digits are stored upper-case.
-				string sub = prev;
+				// Any character that is not a hex digit becomes "0". Lower-case digits are stored
+				// upper-case.
+				string sub = "0";
 				string t = PrgTrapsInputAddr.Text[i] + "";
 				if (t == "0") sub = "0";
 				if (t == "1") sub = "1";
@@ -637,7 +636,6 @@ namespace DSM_51
 			// ParC keeps its previous value here.
 			if ((ParAmode == 0) && (ParBmode == 0))
 			{
-				int T;
 				// Each nibble of port C can be input or output on its own. For example, with
 				// ParCext = 0xA5, ParCint = 0x3C, the upper half as input and the lower half as
 				// output, ParC = 0xA·16 + 0xC = 0xAC.
@@ -646,16 +644,12 @@ namespace DSM_51
 						ParC = ParCext;
 					else
 					{
-						T = ParCext >> 4;
-						int T2 = ParCint & 15;
-						ParC = T * 16 + T2;
+						ParC = (ParCext >> 4) * 16 + (ParCint & 15);
 					}
 				else
 				if (ParCLisInput)
 					{
-						int T1 = ParCint >> 4;
-						T = ParCext & 15;
-						ParC = T1 * 16 + T;
+						ParC = (ParCint >> 4) * 16 + (ParCext & 15);
 					}
 					else
 						ParC = ParCint;

@@ -32,7 +32,7 @@ namespace DSM_51
             // The keypad line is true when any key whose strobe bit is set in LEDSelect is held.
             // If no strobe bit is set, or no selected key is down, it is false.
             var S50 = (S5s || S4s || S3s || S2s || S1s || S0s);
-            // The combined result drives port C pin 5, where the simulated program reads the
+            // The combined result drives port 3 pin 5 (P3.5), where the simulated program reads the
             // keypad.
             PWrite(3, 5, S50);              // PortC, Pin5, S50
         }
@@ -141,8 +141,7 @@ namespace DSM_51
                     {
                         // The offset box is parsed as hex on every redraw, so edits take effect on
                         // the next pass.
-                        var StA = HexToInt(MemOffset.Text);
-                        MemDisp(StA);
+                        MemDisp(HexToInt(MemOffset.Text));
                     }));
                 // Registers
                 if (UpdRegs.Checked)
@@ -221,8 +220,6 @@ namespace DSM_51
                         var LC = new int[16];
                         var LC1 = new int[16];
 
-                        int LCT1, LCT2;
-
                         var LCTb = LCDOffset;
                         // The second line's text memory sits 64 above the first line's, starting
                         // at the same column offset.
@@ -234,11 +231,8 @@ namespace DSM_51
                             for (var I = 0; I < 16; I++)
                             {
                                 // Get Text for Line 0 and 1
-                                LCT1 = LCDTextMem[LCTb];
-                                LCT2 = LCDTextMem[LCTb2];
-
-                                L0[I] = LCT1;
-                                L1[I] = LCT2;
+                                L0[I] = LCDTextMem[LCTb];
+                                L1[I] = LCDTextMem[LCTb2];
 
                                 // The cursor is drawn only at the cell whose address equals
                                 // LCDAddr. Its state is cursor*2 + blink: 0 is none, 1 is blink

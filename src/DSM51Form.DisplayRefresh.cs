@@ -29,8 +29,7 @@ namespace DSM_51
                     {
                         // The offset comes from the text box each pass, so an edit to MemOffset
                         // shows up on the next refresh without a separate event handler.
-                        int MemAdr = HexToInt(MemOffset.Text);
-	                    MemDisp(MemAdr);
+                        MemDisp(HexToInt(MemOffset.Text));
                         PanelMem.Refresh();
                     });
                 }

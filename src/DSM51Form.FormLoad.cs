@@ -390,8 +390,7 @@ namespace DSM_51
                         // pixel rows 6 and 7.
                         int j2 = j * 2;
                         int j21 = j2 + 1;
-                        byte tempb = InFileReader.ReadByte();
-                        int tempi = tempb;
+                        int tempi = InFileReader.ReadByte();
                         // Strips bits 7, 6 and 5 so only the low 5 bits, the glyph columns,
                         // remain. For example, 0xF1 (241) becomes 17, binary 10001.
                         if (tempi >= 128) tempi -= 128;

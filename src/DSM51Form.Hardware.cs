@@ -185,8 +185,7 @@ namespace DSM_51
                 // reset button.
                 if (this.Watchdogtime == 1)
                 {
-                    EventArgs E = new EventArgs();
-                    this.PrgReset_Click(null, E);
+                    this.PrgReset_Click(null, new EventArgs());
                 }
             }
             if (this.DebugMode == true)
@@ -1238,9 +1237,8 @@ namespace DSM_51
             // device.
             if (Addr > 0xEFFF)
             {
-                int Reg = Addr % 256;
                 bool r7, r6, r5, r4, r3, r2, r1, r0;
-                this.IntToBin(Reg, out r7, out r6, out r5, out r4, out r3, out r2, out r1, out r0);
+                this.IntToBin(Addr % 256, out r7, out r6, out r5, out r4, out r3, out r2, out r1, out r0);
 
                 if (r7 == false && r6 == false && r5 == true && r4 == false && r3 == false && r1 == false && r0 == true) Data = this.Keyb0;
                 if (r7 == false && r6 == false && r5 == true && r4 == false && r3 == false && r1 == true && r0 == false) Data = this.Keyb1;

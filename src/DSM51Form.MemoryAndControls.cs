@@ -122,7 +122,6 @@ namespace DSM_51
                 ParBisInput=b6r;
                 ParCLisInput=b7r;
               }else{
-                int regC=ParC;
                 bool d7r=false;
                 bool d6r=false;
                 bool d5r=false;
@@ -131,10 +130,10 @@ namespace DSM_51
                 bool d2r=false;
                 bool d1r=false;
                 bool d0r=false;
-                // The unpacking order is reversed here, so d7r is the least significant bit of
-                // port C. The three select bits b4r..b6r pick one bit and b7r is its new value.
+                // Unlike b0r..b7r above, the unpacking order is not reversed here, so d7r is bit 7
+                // of port C. The three select bits b4r..b6r pick one bit and b7r is its new value.
                 // For example, a data value of 0x0F sets port C bit 7.
-                IntToBin(regC, out d7r, out d6r, out d5r, out d4r, out d3r, out d2r, out d1r, out d0r);
+                IntToBin(ParC, out d7r, out d6r, out d5r, out d4r, out d3r, out d2r, out d1r, out d0r);
                 if (b4r){
                   if (b5r){
                     if (b6r){
@@ -847,9 +846,8 @@ namespace DSM_51
          ResetFocus();
          Working=true;
          DoEventsWork=DoEventsPeriod;
-         EventArgs E2=new EventArgs();
          // The display is refreshed before the run starts.
-         TimerUpdate_Tick(null, E2);
+         TimerUpdate_Tick(null, new EventArgs());
          
          // In single-thread mode ProgramWork runs on the UI thread and only returns when execution
          // stops.
