@@ -274,13 +274,12 @@ namespace DSM_51
 			// Their default values
 			for (i = 0; i < 8; i++)
 			{
-				// Bit indices 128, 144, 160 and 176 are the bit addresses of the SFR bytes 0x80,
-				// 0x90, 0xA0 and 0xB0, the ports P0–P3. Setting all eight bits of each gives the
-				// port reset value of 0xFF.
-				RegBits[i + 128] = true;
-				RegBits[i + 144] = true;
-				RegBits[i + 160] = true;
-				RegBits[i + 176] = true;
+				// Setting all eight bits of each of the ports P0–P3 gives the port reset value of
+				// 0xFF.
+				RegBits[(int)Registers.P0_0 + i] = true;
+				RegBits[(int)Registers.P1_0 + i] = true;
+				RegBits[(int)Registers.P2_0 + i] = true;
+				RegBits[(int)Registers.P3_0 + i] = true;
 			}
 			// Reset watchdog
 			WatchdogState = true;

@@ -644,10 +644,10 @@ namespace DSM_51
       P3[7]=true;
 
       for (int i=0; i<8; i++){
-        RegBits[i+0x80]=true;
-        RegBits[i+0x90]=true;
-        RegBits[i+0xA0]=true;
-        RegBits[i+0xB0]=true;
+        RegBits[(int)Registers.P0_0+i]=true;
+        RegBits[(int)Registers.P1_0+i]=true;
+        RegBits[(int)Registers.P2_0+i]=true;
+        RegBits[(int)Registers.P3_0+i]=true;
       }
       
       WatchdogState=true;
